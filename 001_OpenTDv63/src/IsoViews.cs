@@ -1,0 +1,11 @@
+namespace OpenTDv63 {
+	/// <summary>
+	/// Isometric view corners.
+	/// </summary>
+	public enum IsoViews {
+		SW,
+		SE,
+		NE,
+		NW
+	}
+}

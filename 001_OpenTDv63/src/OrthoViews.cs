@@ -1,0 +1,13 @@
+namespace OpenTDv63 {
+	/// <summary>
+	/// Standard orthographic view directions.
+	/// </summary>
+	public enum OrthoViews {
+		TOP,
+		BOTTOM,
+		FRONT,
+		BACK,
+		LEFT,
+		RIGHT
+	}
+}

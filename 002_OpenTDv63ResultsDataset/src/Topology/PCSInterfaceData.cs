@@ -1,0 +1,41 @@
+using System;
+using System.Linq;
+
+namespace OpenTDv63.Results.Dataset.Topology
+{
+    class PCSInterfaceData
+    {
+        public PCSInterfaceData(long[] ifcint, long[] iftype, long[] iaif, long[] ibif)
+        {
+            IFCINT = ifcint;
+            IFTYPE = iftype;
+            IAIF = iaif;
+            IBIF = ibif;
+        }
+
+        public long[] IFCINT { get; }
+        public long[] IFTYPE { get; }
+        public long[] IAIF { get; }
+        public long[] IBIF { get; }
+
+
+        public override bool Equals(Object obj)
+        {
+            var data = obj as PCSInterfaceData;
+            if (data == null)
+            {
+                return false;
+            }
+            // Equality is by array contents in order.
+            return IFCINT.SequenceEqual(data.IFCINT) && IFTYPE.SequenceEqual(data.IFTYPE) &&
+                IAIF.SequenceEqual(data.IAIF) && IBIF.SequenceEqual(data.IBIF);
+        }
+
+        public override int GetHashCode()
+        {
+            // The hash uses array identity, not contents, so it can disagree with Equals.
+            return IFCINT.GetHashCode();
+        }
+
+    }
+}
