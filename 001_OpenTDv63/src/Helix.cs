@@ -1,7 +1,6 @@
 using Trans = System.ServiceModel;
 using System.Runtime.Serialization;
 
-using PropsInterface;
 using OpenTDv63.Dimension;
 using OpenTDv63.Utility;
 

@@ -1,4 +1,5 @@
 using OpenTDv63.Dimension;
+using OpenTDv63.Utility;
 using System.Runtime.Serialization;
 
 

@@ -4,7 +4,6 @@ using System.Runtime.Serialization;
 using OpenTDv63.Dimension;
 using OpenTDv63.Internal;
 using OpenTDv63.Internal.Communication;
-using OpenTDv63.Interfaces;
 using OpenTDv63.Utility;
 
 #pragma warning disable CS1591

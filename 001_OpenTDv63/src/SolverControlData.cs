@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.Serialization;
-using CRlog;
+using CRlog4net;
 using OpenTDv63.Dimension;
 
 namespace OpenTDv63

@@ -1,5 +1,5 @@
 using System.Runtime.Serialization;
-using CRlog;
+using CRlog4net;
 using OpenTDv63.Dimension;
 
 namespace OpenTDv63

@@ -1,4 +1,4 @@
-using CRlog;
+using CRlog4net;
 using OpenTDv63.Dimension;
 
 namespace OpenTDv63

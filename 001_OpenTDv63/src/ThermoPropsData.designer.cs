@@ -467,13 +467,13 @@ namespace OpenTDv63
 
         public void CheckData()
         {
-            Utility.DataChecker.CheckDoubletArrays(ConductivityTemp, ConductivityValue, "ConductivityTemp", "ConductivityValue");
-            Utility.DataChecker.CheckDoubletArrays(ConductivityYTemp, ConductivityYValue, "ConductivityYTemp", "ConductivityYValue");
-            Utility.DataChecker.CheckDoubletArrays(ConductivityZTemp, ConductivityZValue, "ConductivityZTemp", "ConductivityZValue");
-            Utility.DataChecker.CheckDoubletArrays(SpecificHeatTemp, SpecificHeatValue, "SpecificHeatTemp", "SpecificHeatValue");
-            Utility.DataChecker.CheckBivarArrays(bivarTemperature, bivarPressure, bivarConductivity, "bivarTemperature", "bivarPressure", "bivarConductivity");
-            Utility.DataChecker.CheckBivarArrays(bivarTemperatureY, bivarPressureY, bivarConductivityY, "bivarTemperatureY", "bivarPressureY", "bivarConductivityY");
-            Utility.DataChecker.CheckBivarArrays(bivarTemperatureZ, bivarPressureZ, bivarConductivityZ, "bivarTemperatureZ", "bivarPressureZ", "bivarConductivityZ");
+            Internal.Utility.DataChecker.CheckDoubletArrays(ConductivityTemp, ConductivityValue, "ConductivityTemp", "ConductivityValue");
+            Internal.Utility.DataChecker.CheckDoubletArrays(ConductivityYTemp, ConductivityYValue, "ConductivityYTemp", "ConductivityYValue");
+            Internal.Utility.DataChecker.CheckDoubletArrays(ConductivityZTemp, ConductivityZValue, "ConductivityZTemp", "ConductivityZValue");
+            Internal.Utility.DataChecker.CheckDoubletArrays(SpecificHeatTemp, SpecificHeatValue, "SpecificHeatTemp", "SpecificHeatValue");
+            Internal.Utility.DataChecker.CheckBivarArrays(bivarTemperature, bivarPressure, bivarConductivity, "bivarTemperature", "bivarPressure", "bivarConductivity");
+            Internal.Utility.DataChecker.CheckBivarArrays(bivarTemperatureY, bivarPressureY, bivarConductivityY, "bivarTemperatureY", "bivarPressureY", "bivarConductivityY");
+            Internal.Utility.DataChecker.CheckBivarArrays(bivarTemperatureZ, bivarPressureZ, bivarConductivityZ, "bivarTemperatureZ", "bivarPressureZ", "bivarConductivityZ");
         }
 
         #region ITdDerived Members

@@ -1,4 +1,3 @@
-using OpenTDv63.TdDataset;
 using OpenTDv63.Dimension;
 using OpenTDv63.Utility;
 using System.Runtime.Serialization;

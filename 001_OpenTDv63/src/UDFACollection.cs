@@ -1,6 +1,5 @@
 using System.Text;
 
-using PropsInterface;
 
 namespace OpenTDv63
 {    

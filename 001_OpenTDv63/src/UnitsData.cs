@@ -1,5 +1,4 @@
 using OpenTDv63.Dimension;
-using OpenTDv63.TdDataset;
 using OpenTDv63.Utility;
 using System;
 using System.Collections.Generic;

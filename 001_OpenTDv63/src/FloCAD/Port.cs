@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Windows;
 using System.Windows.Forms;
-using OpenTDv63.DataCollectionLibrary;
 using OpenTDv63.Dimension;
 using OpenTDv63.Utility;
 

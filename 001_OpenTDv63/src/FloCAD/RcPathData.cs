@@ -4,7 +4,6 @@ using System.Linq;
 
 using OpenTDv63.Dimension;
 using OpenTDv63.Internal.Utility;
-using OpenTDv63.Extensions;
 
 namespace OpenTDv63.FloCAD
 {
@@ -1398,7 +1397,7 @@ namespace OpenTDv63.FloCAD
                     return FlowUnitss.FT3HR;
                 else if (cun.modelLength == UnitsData.ModelLength.INCH)
                     return FlowUnitss.IN3HR;
-                else if (cun.modelLength == UnitsData.ModelLength.M)
+                else if (cun.modelLength == UnitsData.ModelLength.MET)
                     return FlowUnitss.M3HR;
                 else if (cun.modelLength == UnitsData.ModelLength.MM)
                     return FlowUnitss.MM3HR;
@@ -1411,12 +1410,12 @@ namespace OpenTDv63.FloCAD
                     return FlowUnitss.FT3MIN;
                 else if (cun.modelLength == UnitsData.ModelLength.INCH)
                     return FlowUnitss.IN3MIN;
-                else if (cun.modelLength == UnitsData.ModelLength.M)
+                else if (cun.modelLength == UnitsData.ModelLength.MET)
                     return FlowUnitss.M3MIN;
                 else if (cun.modelLength == UnitsData.ModelLength.MM)
                     return FlowUnitss.MM3MIN;
             }
-            else if (cun.time == UnitsData.Time.S)
+            else if (cun.time == UnitsData.Time.SEC)
             {
                 if (cun.modelLength == UnitsData.ModelLength.CM)
                     return FlowUnitss.CM3S;
@@ -1424,7 +1423,7 @@ namespace OpenTDv63.FloCAD
                     return FlowUnitss.FT3S;
                 else if (cun.modelLength == UnitsData.ModelLength.INCH)
                     return FlowUnitss.IN3S;
-                else if (cun.modelLength == UnitsData.ModelLength.M)
+                else if (cun.modelLength == UnitsData.ModelLength.MET)
                     return FlowUnitss.M3S;
                 else if (cun.modelLength == UnitsData.ModelLength.MM)
                     return FlowUnitss.MM3S;
@@ -1445,7 +1444,7 @@ namespace OpenTDv63.FloCAD
                 return HeadUnitss.FT;
             else if (cun.modelLength == UnitsData.ModelLength.INCH)
                 return HeadUnitss.INCHES;
-            else if (cun.modelLength == UnitsData.ModelLength.M)
+            else if (cun.modelLength == UnitsData.ModelLength.MET)
                 return HeadUnitss.M;
             else if (cun.modelLength == UnitsData.ModelLength.MM)
                 return HeadUnitss.MM;

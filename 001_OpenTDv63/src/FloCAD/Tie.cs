@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using OpenTDv63.DataCollectionLibrary;
 using OpenTDv63.Dimension;
 using OpenTDv63.Utility;
 using Form=System.Windows.Forms.Form;

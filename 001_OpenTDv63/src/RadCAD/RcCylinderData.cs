@@ -51,22 +51,3 @@ namespace OpenTDv63.RadCAD
         public ExpressionData EndAngleExp{get;set;}
     }
 }
-namespace OpenTDv63.RadCAD
-{
-    [DataContract]
-    public class Ellipse:RcEllipseData
-    {
-        public override void Update(){CheckData();Utility.ObjectMapper.CopyProperties(TdProxy.SetRcEllipse(this),this);}
-        public override void UpdateFromTD(){Utility.ObjectMapper.CopyProperties(TdProxy.GetRcEllipse(this.Handle,false),this);}
-        public override void CreateIn(ThermalDesktop td)
-        {
-            CheckData();
-            Ellipse e;
-            e=td.CreateEllipse();
-            this.Handle=e.Handle;
-            setTdProxy(td.TdProxy);
-            this.Update();
-        }//end
-        
-    }//end
-}//end

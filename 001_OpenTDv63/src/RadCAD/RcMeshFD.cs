@@ -1,7 +1,6 @@
 using System.CodeDom;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
-using OpenTDv63.Conversion;
 using OpenTDv63.Dimension;
 using OpenTDv63.Utility;
 

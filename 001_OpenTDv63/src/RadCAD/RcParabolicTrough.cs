@@ -1,6 +1,5 @@
 using System.CodeDom;
 using System.Runtime.Serialization;
-using OpenTDv63.Conversion;
 using OpenTDv63.Dimension;
 using OpenTDv63.Utility;
 

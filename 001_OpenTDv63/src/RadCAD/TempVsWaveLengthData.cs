@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using OpenTDv63;
 using OpenTDv63.Internal;
-using OpenTDv63.Internal.TypeHelpers;
 
 namespace OpenTDv63.RadCAD
 {

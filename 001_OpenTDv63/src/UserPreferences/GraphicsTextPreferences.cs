@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using OpenTDv63.Dimension;
 using OpenTDv63;
 
 namespace OpenTDv63.UserPreferences

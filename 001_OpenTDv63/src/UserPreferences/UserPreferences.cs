@@ -1,6 +1,3 @@
-using OpenTDv63.Connections;
-using OpenTDv63.Objects.Interfaces;
-using OpenTDv63.Objects.Notify;
 
 namespace OpenTDv63.UserPreferences
 {

@@ -11,7 +11,7 @@ namespace OpenTDv63.Utility
         /// Two null lists are equal, one null list is unequal. Otherwise elements are compared in
         /// order using default equality.
         /// </summary>
-        public static bool SequencesEqual<T>(List<T> x, List<T> y)
+        public static bool SequencesEqual<T>(this List<T> x, List<T> y)
         {
             // if one is null but not both.
             if (x == null ^ y == null)

@@ -26,7 +26,7 @@ namespace OpenTDv63.RadCAD.FEM
         public override void UpdateFromTD()
         {
             // Overwrites local properties with the host's current copy, looked up by Handle.
-            ObjectMapper.CopyProperties(TdProxy.GetLinearBrick(Handle, doupdate: false), this);
+            ObjectMapper.CopyProperties(TdProxy.GetLinearBrick(Handle, false), this);
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace OpenTDv63.RadCAD.FEM
         public override void UpdateFromTD()
         {
             // Refreshes this object from the host copy identified by Handle.
-            ObjectMapper.CopyProperties(TdProxy.GetLinearPyramid(Handle, doupdate: false), this);
+            ObjectMapper.CopyProperties(TdProxy.GetLinearPyramid(Handle, false), this);
         }
 
         /// <summary>

@@ -27,7 +27,7 @@ namespace OpenTDv63.RadCAD.FEM
         public override void UpdateFromTD()
         {
             // Replaces local properties with the host's values for this Handle.
-            ObjectMapper.CopyProperties(TdProxy.GetLinearQuad(Handle, doupdate: false), this);
+            ObjectMapper.CopyProperties(TdProxy.GetLinearQuad(Handle, false), this);
         }
 
         /// <summary>

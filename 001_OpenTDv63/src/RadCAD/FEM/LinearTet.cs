@@ -25,7 +25,7 @@ namespace OpenTDv63.RadCAD.FEM
         public override void UpdateFromTD()
         {
             // Pulls the host's current state for Handle into this object.
-            ObjectMapper.CopyProperties(TdProxy.GetLinearTet(Handle, doupdate: false), this);
+            ObjectMapper.CopyProperties(TdProxy.GetLinearTet(Handle, false), this);
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace OpenTDv63.RadCAD.FEM
         public override void UpdateFromTD()
         {
             // Overwrites local properties from the host copy found by Handle.
-            ObjectMapper.CopyProperties(TdProxy.GetLinearTri(Handle, doupdate: false), this);
+            ObjectMapper.CopyProperties(TdProxy.GetLinearTri(Handle, false), this);
         }
         
         /// <summary>

@@ -24,7 +24,7 @@ namespace OpenTDv63.RadCAD.FEM
         public override void UpdateFromTD()
         {
             // Reloads properties from the host element named by Handle.
-            ObjectMapper.CopyProperties(TdProxy.GetLinearWedge(Handle, doupdate: false), this);
+            ObjectMapper.CopyProperties(TdProxy.GetLinearWedge(Handle, false), this);
         }
         
         /// <summary>

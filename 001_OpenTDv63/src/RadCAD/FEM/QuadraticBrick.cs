@@ -25,7 +25,7 @@ namespace OpenTDv63.RadCAD.FEM
         public override void UpdateFromTD()
         {
             // Pulls the host copy for Handle into this object.
-            ObjectMapper.CopyProperties(TdProxy.GetQuadraticBrick(Handle, doupdate: false), this);
+            ObjectMapper.CopyProperties(TdProxy.GetQuadraticBrick(Handle, false), this);
         }
 
         /// <summary>

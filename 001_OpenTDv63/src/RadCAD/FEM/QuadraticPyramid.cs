@@ -25,7 +25,7 @@ namespace OpenTDv63.RadCAD.FEM
         public override void UpdateFromTD()
         {
             // Replaces local values with the host's copy for this Handle.
-            ObjectMapper.CopyProperties(TdProxy.GetQuadraticPyramid(Handle, doupdate: false), this);
+            ObjectMapper.CopyProperties(TdProxy.GetQuadraticPyramid(Handle, false), this);
         }
 
         /// <summary>

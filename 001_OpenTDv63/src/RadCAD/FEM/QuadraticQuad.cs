@@ -26,7 +26,7 @@ namespace OpenTDv63.RadCAD.FEM
         public override void UpdateFromTD()
         {
             // Reloads this object from the host element for Handle.
-            ObjectMapper.CopyProperties(TdProxy.GetQuadraticQuad(Handle, doupdate: false), this);
+            ObjectMapper.CopyProperties(TdProxy.GetQuadraticQuad(Handle, false), this);
         }
 
         /// <summary>

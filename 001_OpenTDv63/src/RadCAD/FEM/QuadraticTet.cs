@@ -25,7 +25,7 @@ namespace OpenTDv63.RadCAD.FEM
         public override void UpdateFromTD()
         {
             // Overwrites local state with the host's copy for Handle.
-            ObjectMapper.CopyProperties(TdProxy.GetQuadraticTet(Handle, doupdate: false), this);
+            ObjectMapper.CopyProperties(TdProxy.GetQuadraticTet(Handle, false), this);
         }
 
         /// <summary>

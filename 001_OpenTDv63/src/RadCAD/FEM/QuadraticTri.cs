@@ -26,7 +26,7 @@ namespace OpenTDv63.RadCAD.FEM
         public override void UpdateFromTD()
         {
             // Pulls host values for this Handle into this object.
-            ObjectMapper.CopyProperties(TdProxy.GetQuadraticTri(Handle, doupdate: false), this);
+            ObjectMapper.CopyProperties(TdProxy.GetQuadraticTri(Handle, false), this);
         }
 
         /// <summary>

@@ -25,7 +25,7 @@ namespace OpenTDv63.RadCAD.FEM
         public override void UpdateFromTD()
         {
             // Reloads this object from the host copy for Handle.
-            ObjectMapper.CopyProperties(TdProxy.GetQuadraticWedge(Handle, doupdate: false), this);
+            ObjectMapper.CopyProperties(TdProxy.GetQuadraticWedge(Handle, false), this);
         }
 
         /// <summary>

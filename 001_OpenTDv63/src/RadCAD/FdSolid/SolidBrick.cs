@@ -51,7 +51,7 @@ namespace OpenTDv63.RadCAD.FdSolid
 
         public override void UpdateFromTD()
         {
-            ObjectMapper.CopyProperties(TdProxy.GetSolidBrick(Handle, doupdate: false), this);
+            ObjectMapper.CopyProperties(TdProxy.GetSolidBrick(Handle, false), this);
         }
 
         /// <summary>
