@@ -31,7 +31,7 @@ namespace OpenTDv63.Results.Dataset
 
             ValuesSI = new List<double>();
 
-            var inputValuesSI = InputCollection.GetValues(CustomUnits: Units.SI);
+            var inputValuesSI = InputCollection.GetValues(units: Units.SI);
             // Point count comes from the first input, and every input must have at least that many
             // points.
             int numValues = inputValuesSI.First().Count;

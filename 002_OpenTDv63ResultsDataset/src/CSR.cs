@@ -3,11 +3,9 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using OpenTDv63.Results.Simulation;
 using OpenTDv63.Results.Utility;
 using OpenTDv63.Utility;
 using SFCSRReader;
-using OpenTDv63.Plotting;
 using OpenTDv63.Dimension;
 #endregion
 

@@ -84,8 +84,7 @@ namespace OpenTDv63.Results.Dataset
                     // Only the lumps of the fluid submodel matter here; their ties serve only to
                     // collect the set of target lumps.
                     fromTies = DatasetTopology.GetSubmodelLumps(toSubmodel).
-                        SelectMany(lump => lump.Ties).
-                        SelectMany(t => t);
+                        SelectMany(lump => lump.Ties);
                     var nhs2 = GetHeatBetweenNodesAndLumps(fromNodes, fromTies).
                         Select(nodeHeat => new NodeHeatrates(nodeHeat.NodeInfo, null, nodeHeat));
                     return new HeatratesBetween(fromSubmodel, toSubmodel, nhs2);
@@ -94,8 +93,7 @@ namespace OpenTDv63.Results.Dataset
             // Fluid-to-thermal runs the node-to-lump calculation from the thermal side and negates
             // it, so the sign reads as flow out of the fluid submodel.
             fromTies = DatasetTopology.GetSubmodelLumps(fromSubmodel).
-                SelectMany(lump => lump.Ties).
-                SelectMany(t => t);
+                SelectMany(lump => lump.Ties);
             toNodes = DatasetTopology.GetSubmodelNodes(toSubmodel);
             nhs = GetHeatBetweenNodesAndLumps(fromTies, toNodes).
                 Select(nodeHeat => new NodeHeatrates(nodeHeat.NodeInfo, null, nodeHeat));

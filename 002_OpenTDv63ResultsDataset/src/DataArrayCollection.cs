@@ -79,7 +79,7 @@ namespace OpenTDv63.Results.Dataset
 
         public virtual UnitsData.UnitsType Dimension
         {
-            get { return this.GetCommonValueConvertible<DataArray, UnitsData.UnitsType>("Dimension", UnitsData.UnitsType.NONE); }
+            get { return this.GetCommonValueConvertible<DataArray, UnitsData.UnitsType>("Dimension", UnitsData.UnitsType.DIMENSIONLESS); }
         }
 
         /// <summary>
@@ -310,7 +310,7 @@ namespace OpenTDv63.Results.Dataset
                 sourceItemString = SourceItemSubmodel;
             }
 
-            if (Subtype != null && Subtype.StandardDataSubtype != StandardDataSubtypes.UNKNOWN)
+            if (Subtype != null && Subtype.StandardDataSubtype != StandardDataSubtypes.NOT_SET)
             {
                 sourceItemString = sourceItemString.AppendToStringWithDelimiter(Subtype.ToString(), " ");
             }

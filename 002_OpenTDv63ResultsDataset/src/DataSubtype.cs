@@ -107,7 +107,7 @@ namespace OpenTDv63.Results.Dataset
         /// <param name="dimension">dimension</param>
         /// <param name="description">description</param>
         /// <param name="dataType">data type</param>
-        public DataSubtype(UnitsType dimension, string description, DataTypes dataType = DataTypes.NOT_SET)
+        public DataSubtype(UnitsData.UnitsType dimension, string description, DataTypes dataType = DataTypes.NOT_SET)
             : this(dimension, false, description, "", dataType, FluidConstituents.NOT_SET)
         {
         }
@@ -183,7 +183,7 @@ namespace OpenTDv63.Results.Dataset
         /// <summary>
         /// Dimension of this DataSubtype. NA for integer types.
         /// </summary>
-        public UnitsType Dimension { get; private set; }
+        public UnitsData.UnitsType Dimension { get; private set; }
 
         /// <summary>
         /// IsDimensionalOnlyIfPositive of this DataSubtype
@@ -323,7 +323,7 @@ namespace OpenTDv63.Results.Dataset
         /// </summary>
         private static Dictionary<StandardDataSubtypes, DataSubtype> StdDataSubtypes = new Dictionary<StandardDataSubtypes, DataSubtype>() {
 			{ StandardDataSubtypes.DIMENSIONLESS,
-				new DataSubtype(UnitsData.UnitsType.NOT_SET, false, string.Empty, null, DataTypes.NOT_SET, FluidConstituents.NOT_SET)
+				new DataSubtype(UnitsData.UnitsType.UNITS_NOT_SET, false, string.Empty, null, DataTypes.NOT_SET, FluidConstituents.NOT_SET)
 					{ StandardDataSubtype = StandardDataSubtypes.DIMENSIONLESS } },
 			{ StandardDataSubtypes.TIMEN,
 				new DataSubtype(UnitsData.UnitsType.TIME, false, "Solution Time", "TIMEN", DataTypes.OTHER, FluidConstituents.NOT_SET)

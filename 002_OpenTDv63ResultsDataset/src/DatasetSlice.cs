@@ -55,7 +55,7 @@ namespace OpenTDv63.Results.Dataset
             // Indices are recomputed on every call, so changes to BeginTime, EndTime or the input
             // dataset take effect on the next read.
             SetIndices();
-            List<double> fullTimes = dataset.GetTimes().GetValues(Units.SI);
+            List<double> fullTimes = dataset.GetTimes().GetValues(OpenTDv63.Units.SI);
             List<double> sliceTimes = new List<double>();
 
             // Both bounds are inclusive; with times 0,10,20,30, a begin of 15 and an end of 25
@@ -65,7 +65,7 @@ namespace OpenTDv63.Results.Dataset
                 sliceTimes.Add(fullTimes[i]);
             }
             // Times are always returned in SI, whatever units the input dataset uses.
-            return new DataArray(StandardDataSubtypes.TIMEN, sliceTimes, Units.SI)
+            return new DataArray(StandardDataSubtypes.TIMEN, sliceTimes, OpenTDv63.Units.SI)
             {
                 SourceDataset = this,
                 SourceItem = new ItemIdentifier("TIMEN")
@@ -87,7 +87,7 @@ namespace OpenTDv63.Results.Dataset
         {
             checkTimes();
             CheckInputDatasets();
-            List<double> times = dataset.GetTimes().GetValues(Units.SI);
+            List<double> times = dataset.GetTimes().GetValues(OpenTDv63.Units.SI);
 
             double beginTime = BeginTime.GetValueSI();
             double endTime = EndTime.GetValueSI();
@@ -249,7 +249,7 @@ namespace OpenTDv63.Results.Dataset
             SetIndices();
 
             if (subtype == null) { subtype = new DataSubtype(StandardDataSubtypes.DIMENSIONLESS); }
-            if (units == null) { units = Units.SI; }
+            if (units == null) { units = OpenTDv63.Units.SI; }
 
             // The full series is read in SI regardless of the requested units, and the slice is
             // labeled SI, so the units argument does not change the returned values.
@@ -278,7 +278,7 @@ namespace OpenTDv63.Results.Dataset
             SetIndices();
 
             if (subtype == null) { subtype = new DataSubtype(StandardDataSubtypes.DIMENSIONLESS); }
-            if (units == null) { units = Units.SI; }
+            if (units == null) { units = OpenTDv63.Units.SI; }
 
             // As with constraint data, values come back in SI whatever units were requested.
             List<double> fullValues = dataset.GetReliabilityData(reliabilityNumber, subtype, units).GetValues(OpenTDv63.Units.SI);

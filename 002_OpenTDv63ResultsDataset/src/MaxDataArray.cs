@@ -31,7 +31,7 @@ namespace OpenTDv63.Results.Dataset
 
             ValuesSI = new List<double>();
 
-            var inputValuesSI = InputCollection.GetValues(CustomUnits: Units.SI);
+            var inputValuesSI = InputCollection.GetValues(units: Units.SI);
             // The first input sets the point count. A shorter input later in the list would throw
             // IndexOutOfRange.
             int numValues = inputValuesSI.First().Count;

@@ -199,7 +199,7 @@ namespace OpenTDv63.Results.Dataset
             {
                 // Each record is loaded once and shared by every item in the group, rather than
                 // loaded once per item.
-                dataAtAllRecords.Add(GetDataAtRecord(subtype, recordNum).GetValues(Units.SI));
+                dataAtAllRecords.Add(GetDataAtRecord(subtype, recordNum).GetValues(OpenTDv63.Units.SI));
             }
 
             // For the whole request, a list point along the indexing direction
@@ -231,7 +231,7 @@ namespace OpenTDv63.Results.Dataset
                 }
 
                 // Values stay in SI. The item's own Units are not applied here.
-                var dataArray = new DataArray(subtype, array, Units.SI);
+                var dataArray = new DataArray(subtype, array, OpenTDv63.Units.SI);
                 dataArray.SourceDataset = this;
                 dataArray.SourceItem = dataItem;
                 returner.Add(dataArray);
@@ -312,7 +312,7 @@ namespace OpenTDv63.Results.Dataset
             List<List<double>> dataAtAllRecords = new List<List<double>>();
             foreach (var recordNum in recordNums)
             {
-                dataAtAllRecords.Add(GetRegisterDataAtRecord(recordNum, StandardDataSubtypes.DIMENSIONLESS, Units.SI).GetValues(Units.SI));
+                dataAtAllRecords.Add(GetRegisterDataAtRecord(recordNum, StandardDataSubtypes.DIMENSIONLESS, OpenTDv63.Units.SI).GetValues(OpenTDv63.Units.SI));
             }
 
             // For the whole request, a list point along the indexing direction

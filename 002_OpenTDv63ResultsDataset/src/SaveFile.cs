@@ -1,7 +1,7 @@
 using CRlog4net;
 using OpenTDv63.Dimension;
 using OpenTDv63.Results;
-using OpenTDv63.Results.Logging;
+using OpenTDv63.Logging;
 using OpenTDv63.Results.Utility;
 using OpenTDv63.Utility;
 using SinapsXNet;
@@ -19,7 +19,7 @@ namespace OpenTDv63.Results.Dataset
     /// </summary>
     public class SaveFile : RecordFocusedDataset, IDataset, IDisposable
     {
-        private static readonly CRLogger log = LoggerFactory.GetLogger(typeof(SaveFile).ToString());
+        private static readonly ICRLogger log = LoggerFactory.GetLogger(typeof(SaveFile).ToString());
         /// <summary>
         /// Static on purpose: the reader in SinapsXManager is a single process-wide object, so a
         /// per-instance lock would let two SaveFiles interleave reopen and read calls.

@@ -1,5 +1,5 @@
 using CRlog4net;
-using OpenTDv63.Results.Logging;
+using OpenTDv63.Logging;
 using OpenTDv63.Results.Utility;
 using SinapsXNet;
 
@@ -11,7 +11,7 @@ namespace OpenTDv63.Results.Dataset
     /// </summary>
     internal static class SinapsXManager
     {
-        private static readonly CRLogger log = LoggerFactory.GetLogger(typeof(SinapsXManager).ToString());
+        private static readonly ICRLogger log = LoggerFactory.GetLogger(typeof(SinapsXManager).ToString());
         internal enum ReopenReasons { NONE, FORCE, NEW_PATH, FILE_CHANGED }
 
         private static readonly object reopenLock = new object();

@@ -180,7 +180,7 @@ namespace OpenTDv63.Results.Dataset
             {
                 // With no time column, the result is a TIMEN array of NaN, one per record, so
                 // callers still get the correct length.
-                return new DataArray(StandardDataSubtypes.TIMEN, GetNaNArray(), sourceItem:new ItemIdentifier("TIMEN")) { SourceDataset = this};
+                return new DataArray(StandardDataSubtypes.TIMEN, GetNaNArray(), Units, new ItemIdentifier("TIMEN")) { SourceDataset = this};
             }
         }
 
@@ -225,7 +225,7 @@ namespace OpenTDv63.Results.Dataset
             else
             {
                 // An unknown register gives NaN for every record rather than an error.
-                return new DataArray(StandardDataSubtypes.DIMENSIONLESS, GetNaNArray(), sourceItem: new ItemIdentifier(registerName)) { SourceDataset = this };
+                return new DataArray(StandardDataSubtypes.DIMENSIONLESS, GetNaNArray(), Units, new ItemIdentifier(registerName)) { SourceDataset = this };
             }
         }
 
@@ -235,7 +235,7 @@ namespace OpenTDv63.Results.Dataset
             // Negative record numbers are not caught here and would fail at the indexer below.
             if (recordNum > numRecords - 1)
             {
-                return new DataArray(subtype, new List<double>()) { SourceDataset = this };
+                return new DataArray(subtype, new List<double>(), Units) { SourceDataset = this };
             }
             // Gives one value per register, in the same name order as GetRegisterNames, taken from
             // the row at recordNum.
@@ -248,7 +248,7 @@ namespace OpenTDv63.Results.Dataset
             {
                 units = Units;
             }
-            return new DataArray(subtype, new List<double>(data), Units, null) { SourceDataset = this, SourceItem = new ItemIdentifier(ItemIdentifier.Types.RECORDNUM, "", -1, recordNum) };
+            return new DataArray(subtype, new List<double>(data), Units, null) { SourceDataset = this, SourceItem = new ItemIdentifier(ItemIdentifier.Types.RECORDNUM, "", -1, recordNum, string.Empty) };
 
         }
 
@@ -263,7 +263,7 @@ namespace OpenTDv63.Results.Dataset
             // Records past the end and UDFA subtypes give an empty array rather than an error.
             if (recordNum > numRecords - 1 || subtype.IsUDFA)
             {
-                return new DataArray(subtype, new List<double>());
+                return new DataArray(subtype, new List<double>(), Units);
             }
             // Every column of the data type is included, and those whose subtype differs get NaN.
             // This keeps positions aligned with GetInternalIndex, which uses the same ordering.

@@ -60,11 +60,11 @@ namespace OpenTDv63.Results.Dataset
 			}
 			string weightNameInfo = "";
 			// Scalar and dimensionless weights add no unit prefix to the name.
-			if (this.UseMultipleWeightingArrays == true && this.MultipleWeightingArrays.Dimension != UnitsData.UnitsType.Scalar && this.MultipleWeightingArrays.Dimension != UnitsData.UnitsType.Dimensionless)
+			if (this.UseMultipleWeightingArrays == true && this.MultipleWeightingArrays.Dimension != UnitsData.UnitsType.DIMENSIONLESS)
 			{
 				weightNameInfo = Units.GetDimension(this.MultipleWeightingArrays.Dimension).GetName() + "-";
 			}
-			else if (this.UseMultipleWeightingArrays == false && this.WeightingArray.Dimension != UnitsData.UnitsType.Scalar && this.WeightingArray.Dimension != UnitsData.UnitsType.Dimensionless)
+			else if (this.UseMultipleWeightingArrays == false && this.WeightingArray.Dimension != UnitsData.UnitsType.DIMENSIONLESS)
 			{
 				weightNameInfo = Units.GetDimension(this.WeightingArray.Dimension).GetName() + "-";
 			}

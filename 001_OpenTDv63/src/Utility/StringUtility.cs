@@ -52,7 +52,7 @@ namespace OpenTDv63.Utility
         }
 
         public static string AppendToStringWithDelimiter(
-            string input,
+            this string input,
             string append,
             string delimiter = " ")
         {

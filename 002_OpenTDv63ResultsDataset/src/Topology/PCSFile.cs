@@ -4,7 +4,7 @@ namespace OpenTDv63.Results.Dataset.Topology
     using System.Collections.Generic;
     using System.Linq;
     using System.Text;
-    using NorlaRa4net;
+    using CRlog4net;
 
     /// <summary>
     /// Class containing all PCS topology that can be known without reading the *.TSD file.

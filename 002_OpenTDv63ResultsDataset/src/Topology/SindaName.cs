@@ -2,7 +2,7 @@ namespace OpenTDv63.Results.Dataset.Topology
 {
     using System;
     using System.Linq;
-    using NorlaRa4net;
+    using CRlog4net;
 
     /// <summary>
     /// Container class for an objects name.

@@ -4,10 +4,8 @@ using System.Text;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Drawing;
 using System.IO;
-using SinapsLib;
 using System.Collections;
 using OpenTDv63.Results.Dataset;
-using CRLib;
 using System.Linq;
 
 namespace OpenTDv63.Results.Plot

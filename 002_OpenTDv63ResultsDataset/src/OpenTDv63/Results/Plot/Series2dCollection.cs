@@ -1,5 +1,4 @@
 using OpenTDv63.Results.Dataset;
-using SinapsLib;
 using System;
 using System.Collections;
 using System.Collections.Generic;

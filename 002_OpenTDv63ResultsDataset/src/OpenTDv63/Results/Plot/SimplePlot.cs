@@ -5,7 +5,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using OpenTDv63.Results.Plot.Internal;
 using System.Drawing;
 using System.IO;
-using SinapsLib;
 
 namespace OpenTDv63.Results.Plot
 {

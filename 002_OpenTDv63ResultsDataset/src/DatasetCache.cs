@@ -1,0 +1,43 @@
+using System.Collections.Generic;
+
+namespace OpenTDv63.Results.Dataset
+{
+    /// <summary>
+    /// Holds the data of one record of one dataset, in SI, each subtype read once. Reset points
+    /// it at another dataset and record and forgets what was read.
+    /// </summary>
+    internal static class DatasetCache
+    {
+        private static readonly object cacheLock = new object();
+        private static Dataset dataset;
+        private static long recordNumber;
+        private static readonly Dictionary<DataSubtype, List<double>> cache = new Dictionary<DataSubtype, List<double>>();
+
+        internal static void Reset(Dataset dataset, long recordNumber)
+        {
+            lock (cacheLock)
+            {
+                DatasetCache.dataset = dataset;
+                DatasetCache.recordNumber = recordNumber;
+                cache.Clear();
+            }
+        }
+
+        /// <summary>
+        /// The values of the subtype at the record, in SI; empty when the record has none.
+        /// </summary>
+        internal static List<double> GetData(DataSubtype subtype)
+        {
+            lock (cacheLock)
+            {
+                List<double> values;
+                if (!cache.TryGetValue(subtype, out values))
+                {
+                    values = dataset.GetDataAtRecord(subtype, recordNumber).GetValues(Units.SI);
+                    cache.Add(subtype, values);
+                }
+                return values;
+            }
+        }
+    }
+}
