@@ -4,7 +4,7 @@ using System.IO;
 namespace OpenTDv63.Results.Utility
 {
     /// <summary>
-    /// Tells whether a file was written, created, deleted or renamed since the last Reset.
+    /// Tells whether a file was written, created or removed since the last Reset.
     /// </summary>
     public class FileWatcher
     {
