@@ -177,10 +177,9 @@ namespace OpenTDv63
             switch (HeatLoadTransientType)
             {
                 case (HeatLoadTransientTypes.TEMP_VARY_HEAT_LOAD):
-                    // The temperature-varying case pairs TempArray with ValueArraySI, not with
-                    // TempValueArraySI.
-                    DataChecker.CheckDoubletArrays(TempArray, ValueArraySI,
-                        "TempArray", "ValueArraySI");
+                    // The temperature-varying case pairs TempArray with TempValueArraySI.
+                    DataChecker.CheckDoubletArrays(TempArray, TempValueArraySI,
+                        "TempArray", "TempValueArraySI");
                     break;
                 case (HeatLoadTransientTypes.TIME_TEMP_VARY_HEAT_LOAD):
                     // Time and temperature axes are checked against one value grid in the

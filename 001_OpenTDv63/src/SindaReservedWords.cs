@@ -757,9 +757,9 @@ namespace OpenTDv63
 
         #region regexs taken from CAD2TD/InputCheck.f v6.3.0
         /// <summary>
-        /// The first character must be a letter.
+        /// The first character must be a letter; the whole name must match.
         /// </summary>
-        static readonly Regex sindaNameFormatRegEx = new Regex(@"^[a-z,A-Z][a-z,A-Z,0-9,_]*");
+        static readonly Regex sindaNameFormatRegEx = new Regex(@"^[a-z,A-Z][a-z,A-Z,0-9,_]*$");
         #endregion
     }
 }

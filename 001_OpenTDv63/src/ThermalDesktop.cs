@@ -1777,8 +1777,9 @@ namespace OpenTDv63
             ConnectConfig.Validate();
 
             // IsConnected swallows every error and returns false, so an unset or broken proxy
-            // counts as not connected and the connection goes ahead.
-            if (IsConnected())
+            // counts as not connected and the connection goes ahead. An INPROCESS commander is live
+            // from its constructor, so that type goes on to its own check below.
+            if (ConnectConfig.Type != TdConnectConfig.Types.INPROCESS && IsConnected())
             {
                 throw new OpenTDException("Already connected to an instance of TD");
             }

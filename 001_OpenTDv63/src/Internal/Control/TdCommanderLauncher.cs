@@ -46,15 +46,14 @@ namespace OpenTDv63.Internal.Control {
 
 			// check if IPC service is already running
 			var td = new ThermalDesktop();
-			// The server is addressed by the name appended to the pipe base address, so two
-			// launchers with the same name target the same pipe.
-			var address = TdConnectConfig.PipeBaseAddress + Name;
+			// ConnectService appends the name to the pipe base address, so two launchers with the
+			// same name target the same pipe.
 
 			bool success = true;
 			// A successful connect means the name is taken; any exception here is read as "nothing
 			// listening" and the launch goes ahead.
 			try {
-				td.ConnectService( address );
+				td.ConnectService( Name );
 			}
 			catch {
 				success = false;
