@@ -189,8 +189,9 @@ namespace OpenTDv63
                 var dbo = dbIt.DbObject();
                 // Each object goes into at most one list: the first one whose type test passes. If
                 // one of these types derives from another, the derived objects land in whichever
-                // list is tested first, so moving a branch can move objects between lists. Objects
-                // that match no test are skipped and appear nowhere in the model.
+                // list is tested first, so moving a branch can move objects between lists (Tee, a
+                // Port, is tested before Port). Objects that match no test are skipped and appear
+                // nowhere in the model.
                 if (dbo is AcEllipse) AcEllipses.Add((AcEllipse)dbo);
                 else if (dbo is Arc) Arcs.Add((Arc)dbo);
                 else if (dbo is Assembly) Assemblies.Add((Assembly)dbo);
@@ -231,6 +232,7 @@ namespace OpenTDv63
                 else if (dbo is Pipe) Pipes.Add((Pipe)dbo);
                 else if (dbo is Polyline) Polylines.Add((Polyline)dbo);
                 else if (dbo is Polyline3d) Polyline3ds.Add((Polyline3d)dbo);
+                else if (dbo is Tee) Tees.Add((Tee)dbo);
                 else if (dbo is Port) Ports.Add((Port)dbo);
                 else if (dbo is PressureLoad) PressureLoads.Add((PressureLoad)dbo);
                 else if (dbo is QuadraticTri) QuadraticTris.Add((QuadraticTri)dbo);
@@ -243,7 +245,6 @@ namespace OpenTDv63
                 else if (dbo is ScarfedCone) ScarfedCones.Add((ScarfedCone)dbo);
                 else if (dbo is Sphere) Spheres.Add((Sphere)dbo);
                 else if (dbo is Tec) Tecs.Add((Tec)dbo);
-                else if (dbo is Tee) Tees.Add((Tee)dbo);
                 else if (dbo is Tie) Ties.Add((Tie)dbo);
                 else if (dbo is Text) Texts.Add((Text)dbo);
                 else if (dbo is Torus) Toruses.Add((Torus)dbo);
@@ -285,6 +286,7 @@ namespace OpenTDv63
             Layers = TD.GetLayers(searchXREFS);
             RadiationAnalysisGroups = TD.RadiationAnalysisGroupManager.GetRadiationGroups();
             Submodels = TD.GetSubmodels(searchXREFS);
+            FluidSubmodels = TD.GetFluidSubmodels(searchXREFS);
             DwgUnits = TD.GetDwgUnits();
         }
 

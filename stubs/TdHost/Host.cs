@@ -117,7 +117,7 @@ namespace TdHost
                 case "GetMainWindow": return null;
                 case "tdComSetSymbol":
                     var p = keys[0].Trim().Split(new[] { ' ', '=' }, 2, StringSplitOptions.RemoveEmptyEntries);
-                    var symbol = (SymbolData)(Find("Symbol", p.Take(1)) ?? Add("Symbol", new SymbolData { _n = p[0] }));
+                    var symbol = (SymbolData)(Find("Symbol", p.Take(1)) ?? Add("Symbol", new SymbolData { _n = p[0] }).Obj);
                     symbol.Value = p.Length > 1 ? p[1].Trim() : string.Empty;
                     return null;
                 case "tdComGetEvaluatedSymbol":
@@ -236,6 +236,8 @@ namespace TdHost
                 handle.SetValue(x, NewHandle());
             if (x is TdDbEntityData)
                 ((TdDbEntityData)x).TypeName = ((ITdDerived)x).TdClassName ?? HostClassName(kind);
+            if (x is Tuple<string, string>)
+                store.RemoveAll(e => e.Kind == kind && NameOf(e.Obj) == NameOf(x));
             if (named && NameOf(x) != null && store.Any(e => e.Kind == kind && NameOf(e.Obj) == NameOf(x) && GroupOf(e.Obj) == GroupOf(x)))
                 throw new Refused(kind + " '" + NameOf(x) + "' already exists");
             Add(kind, x);
@@ -300,12 +302,15 @@ namespace TdHost
         static void Apply(object x, string param, object value)
         {
             if (param == "name" || param == "caseSensitiveName") { SetName(x, value.ToString()); return; }
+            Func<string, string> bare = s => s.Replace("_SI", "").Replace("Values", "");
             var props = x.GetType().GetProperties().Where(q => q.GetSetMethod() != null).ToList();
-            var prop = props.FirstOrDefault(q => q.Name.Equals(param, StringComparison.OrdinalIgnoreCase))
+            var prop = props.FirstOrDefault(q => bare(q.Name).Equals(bare(param), StringComparison.OrdinalIgnoreCase))
                 ?? props.FirstOrDefault(q => q.Name.EndsWith(param, StringComparison.OrdinalIgnoreCase));
             var list = value as IList;
-            if (prop != null && prop.PropertyType.IsInstanceOfType(value)) prop.SetValue(x, value);
-            else if (prop != null && list != null && list.Count > 0 && prop.PropertyType.IsInstanceOfType(list[0])) prop.SetValue(x, list[0]);
+            if (prop == null) return;
+            if (prop.PropertyType.IsInstanceOfType(value)) prop.SetValue(x, value);
+            else if (list != null && list.Count > 0 && prop.PropertyType.IsInstanceOfType(list[0])) prop.SetValue(x, list[0]);
+            else if (prop.PropertyType.GetConstructor(new[] { value.GetType() }) != null) prop.SetValue(x, Activator.CreateInstance(prop.PropertyType, value));
         }
 
         /// <summary>By value, as over the service: a serializer round trip, read back as the declared type.</summary>
