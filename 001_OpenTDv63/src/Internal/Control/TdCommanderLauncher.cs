@@ -46,8 +46,6 @@ namespace OpenTDv63.Internal.Control {
 
 			// check if IPC service is already running
 			var td = new ThermalDesktop();
-			// ConnectService appends the name to the pipe base address, so two launchers with the
-			// same name target the same pipe.
 
 			bool success = true;
 			// A successful connect means the name is taken; any exception here is read as "nothing
