@@ -317,21 +317,18 @@ namespace OpenTDv63.Results.Dataset
         {
             CheckInputDatasets();
 
-            // Returns the answer from the first input set that does not throw. The record number
-            // is passed through unmapped, so it is read against each input's own numbering, not
-            // the remapped one.
-            foreach (var dataset in InputDatasets)
+            // The record number is mapped back to its input set and that set's own record number.
+            try
             {
-                try
-                {
-                    return dataset.GetUdfasAtRecord(recordNum);
-                }
-                catch
-                {
-                }
+                var t = InputDatasetRecordNumber[recordNum];
+
+                return t.Item1.GetUdfasAtRecord(t.Item2);
+            }
+            catch
+            {
             }
 
-            // Reached only when every input set threw, or when there are no inputs.
+            // Reached when the record is not in the map or its input set threw.
             throw new OpenTDException(String.Format("There was a problem getting Udfas at record {0} from '{1}'.", recordNum, Name));
         }
 
@@ -339,15 +336,14 @@ namespace OpenTDv63.Results.Dataset
         {
             CheckInputDatasets();
 
-            foreach (var dataset in InputDatasets)
+            try
             {
-                try
-                {
-                    return dataset.GetNsol(recordNum);
-                }
-                catch
-                {
-                }
+                var t = InputDatasetRecordNumber[recordNum];
+
+                return t.Item1.GetNsol(t.Item2);
+            }
+            catch
+            {
             }
 
             throw new OpenTDException(String.Format("There was a problem getting Nsol from '{0}'.", Name));
@@ -357,15 +353,14 @@ namespace OpenTDv63.Results.Dataset
         {
             CheckInputDatasets();
 
-            foreach (var dataset in InputDatasets)
+            try
             {
-                try
-                {
-                    return dataset.GetNpcsrec(recordNum);
-                }
-                catch
-                {
-                }
+                var t = InputDatasetRecordNumber[recordNum];
+
+                return t.Item1.GetNpcsrec(t.Item2);
+            }
+            catch
+            {
             }
 
             throw new OpenTDException(String.Format("There was a problem getting Npscrec from '{0}'.", Name));

@@ -103,8 +103,9 @@ namespace OpenTDv63.Results.Dataset
                 // index 1.
                 if (!foundBegin && times[i] > beginTime)
                 {
-                    // Subtract 1 because we always want to start with the step before the time given
-                    beginIndex = i - 1;
+                    // Subtract 1 because we always want to start with the step before the time given,
+                    // but never before the first step
+                    beginIndex = Math.Max(i - 1, 0);
                     foundBegin = true;
                 }
                 // The end is the first time at or past EndTime, so the slice always reaches
@@ -119,14 +120,17 @@ namespace OpenTDv63.Results.Dataset
                 }
             }
 
-            // An error is raised only when neither bound is found. If the first time already
-            // exceeds BeginTime, beginIndex becomes -1; if only one bound is found, the other
-            // keeps its value from an earlier call or zero.
+            // An error is raised only when neither bound is found. An EndTime past the last time
+            // ends the slice at the last time.
             if (!foundBegin && !foundEnd)
             {
                 throw new OpenTDException(string.Format("Could not find indices that " +
                     "encompass BeginTime ({0}) and EndTime ({1}) in array of times from {2} " +
                     "to {3}.", BeginTime, EndTime, times[0], times[times.Count-1]));
+            }
+            if (!foundEnd)
+            {
+                endIndex = times.Count - 1;
             }
         }
 
