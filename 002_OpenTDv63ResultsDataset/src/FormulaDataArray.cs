@@ -53,7 +53,7 @@ namespace OpenTDv63.Results.Dataset
 
         /// <summary>
         /// Number of rows to evaluate. An explicit value wins; with no inputs the answer is one
-        /// row, otherwise it is the input DataItemCount.
+        /// row, otherwise it is the input DataItemCount, or the longest input when lengths differ.
         /// </summary>
         public int OutputCount
         {
@@ -64,7 +64,7 @@ namespace OpenTDv63.Results.Dataset
                     return _OutputCount;
                 }
 
-                if (InputCollection == null || InputCollection.DataItemCount <= 0)
+                if (InputCollection == null || InputCollection.Count == 0)
                 {
                     return 1;
                 }
