@@ -51,6 +51,9 @@ namespace OpenTDv63.Tests
             Assert.Equal(new[] { 288.15, 313.15, 318.15 }, Round(new AverageDataArray(both).GetValues(Units.SI)));
             var weighted = new WeightedAverageDataArray(both) { WeightingArray = new DataArray(new double[] { 1, 3 }) };
             Assert.Equal(new[] { 290.65, 308.15, 325.65 }, Round(weighted.GetValues(Units.SI)));
+            var run = new SaveFile(Write("thermal MAIN\nnodes MAIN 1 2\nrecord 1 0\nT 10 20\nC 1 3\nrecord 2 60\nT 30 40\nC 3 1\n"));
+            var byCapacitance = new WeightedAverageDataArray(StandardDataSubtypes.T, StandardDataSubtypes.C, new ItemIdentifierCollection("MAIN.1", "MAIN.2"), run);
+            Assert.Equal(new[] { 290.65, 305.65 }, Round(byCapacitance.GetValues(Units.SI)));
             Assert.Equal(b.GetValues(), new SelectMaxDataArray(both).GetValues());
             Assert.Equal(a.GetValues(), new SelectMinDataArray(both).GetValues());
 
