@@ -171,7 +171,7 @@ namespace OpenTDv63.Results.Dataset
             {
                 double workingValue;
                 // Results that are not numbers, such as DBNull or text, become NaN.
-                if (!double.TryParse((string)row[ExpressionColumnName], out workingValue))
+                if (!double.TryParse(row[ExpressionColumnName] as string, out workingValue))
                 {
                     workingValue = double.NaN;
                 }

@@ -84,6 +84,10 @@ namespace OpenTDv63.Tests
             var doubled = new FormulaDataArray(new DataArrayCollection { x1 }) { Formula = "X0*2", FormulaUnits = celsius, Subtype = StandardDataSubtypes.T };
             Assert.Equal(new[] { 313.15, 333.15 }, Round(doubled.GetValues(Units.SI)));
 
+            // A result that is no number (here DBNull) is NaN; a formula that does not parse, or none, throws.
+            var upper = new FormulaDataArray(new DataArrayCollection { x0 }) { Formula = "IIF(X0 > 305, X0, Null)" }.GetValues(Units.SI);
+            Assert.True(double.IsNaN(upper[0]));
+            Assert.Equal(new double[] { 310, 320 }, upper.Skip(1));
             Assert.Throws<OpenTDException>(() => new FormulaDataArray(new DataArrayCollection { x0 }) { Formula = "X0-" }.GetValues());
             Assert.Throws<OpenTDException>(() => new FormulaDataArray(new DataArrayCollection { x0 }).GetValues());
         }
