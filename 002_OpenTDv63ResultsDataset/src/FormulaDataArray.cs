@@ -53,7 +53,7 @@ namespace OpenTDv63.Results.Dataset
 
         /// <summary>
         /// Number of rows to evaluate. An explicit value wins; with no inputs the answer is one
-        /// row, otherwise it is the input DataItemCount.
+        /// row, otherwise it is the input DataItemCount, or the longest input when lengths differ.
         /// </summary>
         public int OutputCount
         {
@@ -64,7 +64,7 @@ namespace OpenTDv63.Results.Dataset
                     return _OutputCount;
                 }
 
-                if (InputCollection == null || InputCollection.DataItemCount <= 0)
+                if (InputCollection == null || InputCollection.Count == 0)
                 {
                     return 1;
                 }
@@ -171,7 +171,7 @@ namespace OpenTDv63.Results.Dataset
             {
                 double workingValue;
                 // Results that are not numbers, such as DBNull or text, become NaN.
-                if (!double.TryParse((string)row[ExpressionColumnName], out workingValue))
+                if (!double.TryParse(row[ExpressionColumnName] as string, out workingValue))
                 {
                     workingValue = double.NaN;
                 }
