@@ -1,8 +1,13 @@
 // The start: does the host's part (the in-memory host stand-in, stubs/TdHost) and a user's part:
-// connects, builds a small network, reads it back, and runs a case set.
+// connects, builds a small network, reads it back, and runs a case set; then opens two results
+// files shipped beside it, takes the max and average of node temperatures, compares the runs and
+// writes a plot's table.
 using System;
+using System.IO;
 using System.Linq;
 using OpenTDv63;
+using OpenTDv63.Results.Dataset;
+using OpenTDv63.Results.Plot;
 
 class Example
 {
@@ -35,5 +40,23 @@ class Example
         caseSet.Update();
         td.CaseSetManager.Run("steady");
         Console.WriteLine("case sets: " + string.Join(", ", td.GetCaseSets().Select(c => c.Name)) + " (run)");
+
+        // Results: stand-in save files (plain-text layout at the top of stubs/Readers/ResultsText.cs).
+        string dir = AppDomain.CurrentDomain.BaseDirectory;
+        var runA = new SaveFile(Path.Combine(dir, "runA.sav"));
+        var runB = new SaveFile(Path.Combine(dir, "runB.sav"));
+        var temps = runA.GetData(new ItemIdentifierCollection(DataTypes.NODE, "WALL", runA), StandardDataSubtypes.T);
+        Console.WriteLine("times: " + string.Join(", ", runA.GetTimes().GetValues()));
+        Console.WriteLine("max T: " + string.Join(", ", new MaxDataArray(temps).GetValues()));
+        Console.WriteLine("average T: " + string.Join(", ", new AverageDataArray(temps).GetValues()));
+
+        var comparer = new Comparer(runA, runB) { PercentTol = 0.5 };
+        comparer.Run();
+        Console.WriteLine(comparer.Message);
+
+        var plot = new SimplePlot("Wall temperatures");
+        plot.AddSeries(temps);
+        plot.SaveAsTable(Path.Combine(dir, "wall.csv"));
+        Console.WriteLine(File.ReadAllText(Path.Combine(dir, "wall.csv")));
     }
 }
