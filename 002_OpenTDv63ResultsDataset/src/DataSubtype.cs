@@ -118,7 +118,6 @@ namespace OpenTDv63.Results.Dataset
         /// </summary>
         private DataSubtype(DataSubtype source)
         {
-            // Fields left untouched by SetFrom stay at their defaults on the copy.
             this.SetFrom(source);
         }
 
@@ -170,13 +169,14 @@ namespace OpenTDv63.Results.Dataset
             this.Description = x.Description;
             this.BaseSindaDesignator = x.BaseSindaDesignator;
             this.IsUDFA = x.IsUDFA;
+            this.ValueType = x.ValueType;
             this.DataType = x.DataType;
             this.FluidConstituent = x.FluidConstituent;
             this.StandardDataSubtype = x.StandardDataSubtype;
         }
 
         /// <summary>
-        /// The ValueType of this DataSubtype (double, int, string, or bool). Standard Subtypes will return double.
+        /// The ValueType of this DataSubtype (double, int, string, or bool). Standard Subtypes will return double unless the catalogue marks them integer.
         /// </summary>
         public ValueTypes ValueType { get; private set; }
 

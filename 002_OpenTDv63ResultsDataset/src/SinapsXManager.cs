@@ -79,10 +79,11 @@ namespace OpenTDv63.Results.Dataset
                 // If the file does not need to be reopened, just return.
                 if (ReopenReason != ReopenReasons.NONE)
                 {
-                    // The old file is closed before reOpen. A zero result from reOpen means
-                    // failure and throws. In that case LastOpenedPathname is left stale, so the
-                    // next call will retry.
+                    // The old file is closed before reOpen, and forgotten, so that after a failed
+                    // reOpen (a zero result, which throws) the next call reopens whichever path it
+                    // asks for.
                     Reader.closeSaveFile();
+                    LastOpenedPathname = string.Empty;
 
                     if (Reader.reOpen(pathname, "PC") == 0)
                         throw new OpenTDException($"Problem accessing '{ pathname }'.");
