@@ -19,7 +19,7 @@ namespace OpenTDv63.Results.Dataset
         }
 
         /// <summary>
-        /// Parsing is case-insensitive through ToUpper. A whole-string match gives fluid NOT_SET,
+        /// Parsing ignores case, so "deltap" gives DeltaP. A whole-string match gives fluid NOT_SET,
         /// not DEFAULT. Otherwise the last character is tried as the constituent and the rest as
         /// the subtype. An empty string throws ArgumentOutOfRangeException from Substring.
         /// </summary>
@@ -29,12 +29,12 @@ namespace OpenTDv63.Results.Dataset
             var tempSubtype = StandardDataSubtypes.NOT_SET;
             var tempFluid = FluidConstituents.NOT_SET;
 
-            if (!System.Enum.TryParse<StandardDataSubtypes>(fullStdSubtype, out tempSubtype))
+            if (!System.Enum.TryParse<StandardDataSubtypes>(fullStdSubtype, true, out tempSubtype))
             {
                 var possibleFluid = fullStdSubtype.Substring(fullStdSubtype.Length - 1);
                 var possibleNotFluid = fullStdSubtype.Substring(0, fullStdSubtype.Length - 1);
 
-                if (!System.Enum.TryParse<StandardDataSubtypes>(possibleNotFluid, out tempSubtype))
+                if (!System.Enum.TryParse<StandardDataSubtypes>(possibleNotFluid, true, out tempSubtype))
                     throw new OpenTDException($"Could not parse '{fullStdSubtype}' as a DataSubtypes enum.");
 
                 if (!System.Enum.TryParse<FluidConstituents>(possibleFluid, out tempFluid))

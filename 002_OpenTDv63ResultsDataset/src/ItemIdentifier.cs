@@ -84,7 +84,7 @@ namespace OpenTDv63.Results.Dataset
             long i = -1;
             if (!long.TryParse(match.Groups[2].Value, out i))
             {
-                throw new OpenTDException("Could not parse '" + match.Groups[3].Value + "' as a long integer.");
+                throw new OpenTDException("Could not parse '" + match.Groups[2].Value + "' as a long integer.");
             }
 
             this.Type = Types.SUBMODEL_ID;
