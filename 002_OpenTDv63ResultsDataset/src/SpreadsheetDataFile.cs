@@ -248,7 +248,7 @@ namespace OpenTDv63.Results.Dataset
             {
                 units = Units;
             }
-            return new DataArray(subtype, new List<double>(data), Units, null) { SourceDataset = this, SourceItem = new ItemIdentifier(ItemIdentifier.Types.RECORDNUM, "", -1, recordNum, string.Empty) };
+            return new DataArray(subtype, new List<double>(data), units, null) { SourceDataset = this, SourceItem = new ItemIdentifier(ItemIdentifier.Types.RECORDNUM, "", -1, recordNum, string.Empty) };
 
         }
 
@@ -280,7 +280,7 @@ namespace OpenTDv63.Results.Dataset
                     values.Add(double.NaN);
                 }
             }
-            return new DataArray(subtype, new List<double>(values), OpenTDv63.Units.SI) { SourceDataset = this };
+            return new DataArray(subtype, new List<double>(values), OpenTDv63.Units.WorkingUnits) { SourceDataset = this };
         }
 
         /// <summary>
