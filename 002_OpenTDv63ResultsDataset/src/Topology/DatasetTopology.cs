@@ -55,10 +55,9 @@ namespace OpenTDv63.Results.Dataset.Topology
             }
             catch (Exception e)
             {
-                // Only the inner exception goes into the message, so when there is no inner
-                // exception the original cause is lost from the text and the rethrow, apart from
-                // the verbose stack trace.
-                string err = string.Format("Exception creating topology: {0}", e.InnerException);
+                // The inner exception goes into the message when there is one, else the exception
+                // itself.
+                string err = string.Format("Exception creating topology: {0}", e.InnerException ?? e);
                 logger.LogError(err);
                 string verbose = string.Format("{0}\n{1}", err, e.StackTrace);
                 logger.LogVerbose(verbose);
