@@ -81,9 +81,8 @@ namespace OpenTDv63.Results.Dataset.Topology
             var meconm = new List<string>();
             for (int i = 0; i < numModels; i++)
             {
-                // Each name takes a fixed 32-character field; Trim also removes the null
-                // characters that pad it.
-                meconm.Add(new string(pcs.ReadChars(32)).Trim());
+                // Each name takes a fixed 32-character field, padded with null characters.
+                meconm.Add(new string(pcs.ReadChars(32)).Trim('\0', ' '));
             }
 
             var mdlData = new PCSModelData(pout, imdlnd, proc, invarc, ssamod, meconm);
@@ -124,10 +123,10 @@ namespace OpenTDv63.Results.Dataset.Topology
             var names = new List<string>();
             for (int i = 0; i < numNodes; i++)
             {
-                names.Add(new string(pcs.ReadChars(32)).Trim());
+                names.Add(new string(pcs.ReadChars(32)).Trim('\0', ' '));
             }
 
-            var nodeData = new PCSNodeData(tj, mpstl, ngptr, nrad, names);
+            var nodeData = new PCSNodeData(tj, mpstl, nrad, ngptr, names);
 
             if (logger.IsVerboseEnabled())
                 logger.LogVerbose("Loaded PCS node info. {0} records", numNodes);
@@ -172,7 +171,7 @@ namespace OpenTDv63.Results.Dataset.Topology
                 pt[i] = pcs.ReadInt64();
             }
 
-            var conductorData = new PCSConductorData(pg, pt, conductorNames);
+            var conductorData = new PCSConductorData(pt, pg, conductorNames);
 
             if (logger.IsVerboseEnabled())
                 logger.LogVerbose("Loaded PCS conductor info. {0} records", numConductors);
@@ -340,11 +339,11 @@ namespace OpenTDv63.Results.Dataset.Topology
                 iftype[i] = pcs.ReadInt64();
             }
 
-            var pathData = new PCSPathData(ik, jk, patint, ktype);
+            var pathData = new PCSPathData(ik, jk, ktype, patint);
             if (logger.IsVerboseEnabled())
                 logger.LogVerbose("Loaded PCS path info. {0} records", numPaths);
 
-            var interfaceData = new PCSInterfaceData(ifcint, ib, ia, iftype);
+            var interfaceData = new PCSInterfaceData(ifcint, iftype, ia, ib);
             if (logger.IsVerboseEnabled())
                 logger.LogVerbose("Loaded PCS interface info. {0} records", numInterfaces);
 
