@@ -13,11 +13,11 @@ namespace OpenTDv63.Results.Dataset.Topology
         /// <param name="sindaName">Name and id of the object.</param>
         public ObjectInfoBase(SindaName sindaName)
         {
-            // The identifier is built once from the name. The trailing 0L and empty string are
-            // fixed for every object.
+            // The identifier is built once from the name, with no record number (-1) like any
+            // submodel item's.
             this.SindaName = sindaName;
             this.ItemIdentifier = new ItemIdentifier(
-                OpenTDv63.Results.Dataset.ItemIdentifier.Types.SUBMODEL_ID, sindaName.Submodel, sindaName.Id, 0L, string.Empty);
+                OpenTDv63.Results.Dataset.ItemIdentifier.Types.SUBMODEL_ID, sindaName.Submodel, sindaName.Id, -1L, string.Empty);
         }
 
 
