@@ -153,8 +153,8 @@ namespace OpenTDv63.Results.Dataset
             foreach (var nh in nodeHeats)
             {
                 // DUPN and QTIE are kept unchanged; only the product changes sign.
-                var neg = nh.Heatrates.Select(h => new TieHeat(h.TieInfo, -1 * (double)h.Heatrate,
-                    (double)h.DUPN, (double)h.QTIE));
+                var neg = nh.Heatrates.Select(h => new TieHeat(h.TieInfo, -1 * h.Heatrate.GetValueSI(),
+                    h.DUPN.GetValueSI(), h.QTIE.GetValueSI()));
                 nodeHeatsReverse.Add(new NodeTieHeatrates(nh.NodeInfo, neg));
             }
             return nodeHeatsReverse;

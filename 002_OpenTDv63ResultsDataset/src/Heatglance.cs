@@ -34,7 +34,7 @@ namespace OpenTDv63.Results.Dataset
         internal TieHeat(ITieInfo tieInfo, double heatrate, double dupn, double qtie)
         {
             TieInfo = tieInfo;
-            Heatrate = heatrate;
+            Heatrate = new Dimensional<HeatRate>(heatrate, Units.SI);
             DUPN = new Dimensional<Dimensionless>(dupn, Units.SI);
             QTIE = new Dimensional<HeatRate>(qtie, Units.SI);
         }
