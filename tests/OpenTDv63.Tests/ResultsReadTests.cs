@@ -53,8 +53,8 @@ namespace OpenTDv63.Tests
             // Temperatures in F, times in hours (time digit 3).
             var folder = NewFolder();
             File.WriteAllText(Path.Combine(folder, "results.txt"), Results("131311110",
-                "fluid LOOP\nlumps LOOP 1 2\n",
-                "record 3 0\nTL 32 212\nnsol 1\nrecord 4 0.5\nTL 50 -40\nnsol 2\n"));
+                "fluid LOOP\nlumps LOOP 1 2\npaths LOOP 5\n",
+                "record 3 0\nTL 32 212\nFR 3600\nnsol 1\nrecord 4 0.5\nTL 50 -40\nFR 3600\nnsol 2\n"));
             var csr = new CSR(folder);
 
             Assert.Equal(new long[] { 3, 4 }, csr.GetRecordNumbers());
@@ -67,6 +67,18 @@ namespace OpenTDv63.Tests
             Assert.Equal(new[] { 373.15, 233.15 }, data[0].GetValues(), new Near());
             Assert.Equal(new[] { 273.15, 283.15 }, data[1].GetValues(), new Near());
             Assert.Throws<OpenTDException>(() => new CSR(NewFolder()));
+
+            // A flow rate of 3600 kg/hr is 1 kg/s, 7936.64 lbm/hr in English working units.
+            Units.SaveWorkingUnits();
+            try
+            {
+                Units.WorkingUnits.SetToEng();
+                Assert.Equal(7936.64, csr.GetData(new ItemIdentifierCollection("LOOP.5"), StandardDataSubtypes.FR)[0].GetValues()[0], 2);
+            }
+            finally
+            {
+                Units.RestoreWorkingUnits();
+            }
         }
 
         private class Near : System.Collections.Generic.IEqualityComparer<double>

@@ -22,7 +22,8 @@ namespace OpenTDv63.Shared.UnitsData
         public const Type PRESSURE = Type.PRESSURE;
         public const Type VELOCITY = Type.VELOCITY;
         public const Type TORQUE = Type.TORQUE;
-        public const Type MASS_FLUX = Type.MASS_FLUX;
+        /// <summary>The catalogue gives this name to mass flow rates (FR, FRC, SMFR, ...), not to flow per area.</summary>
+        public const Type MASS_FLUX = Type.MASS_FLOWRATE;
         public const Type TEMPERATURE = Type.TEMP;
         /// <summary>A difference of temperatures: scaled by degree size, with no offset.</summary>
         public const Type DELTA_TEMPERATURE = Type.TEMP_ABS;
