@@ -209,16 +209,18 @@ namespace OpenTDv63
         /// </summary>
         /// <param name="unitsExpression"></param>
         public UnitsData(string unitsExpression)
+            : this()
         {
             if (!SetFromUnitsExpression(unitsExpression))
                 throw new OpenTDException("Could not parse '" + unitsExpression + "' as a units expression.");
         }
 
         /// <summary>
-        /// TdUnits and TdUnits2 are packed digit codes; fields whose digit is 0 keep their current
-        /// value.
+        /// TdUnits and TdUnits2 are packed digit codes; fields whose digit is 0 keep the SI value
+        /// that the default constructor sets.
         /// </summary>
         public UnitsData(long TdUnits, long TdUnits2)
+            : this()
         {
             SetFromDataset(TdUnits, TdUnits2);
         }

@@ -13,8 +13,8 @@ namespace OpenTDv63.Results.Dataset
             Dataset = dataset;
             DatasetTopology = datasetTopology;
             RecordNumber = recordNumber;
-            // Resets a shared cache to this dataset and record, so creating another browser
-            // repoints data read by every existing one.
+            // Points the shared cache at this dataset and record; each read points it back, so
+            // another browser made later does not change this one's answers.
             DatasetCache.Reset(dataset, recordNumber);
         }
 
@@ -266,6 +266,7 @@ namespace OpenTDv63.Results.Dataset
 
         private List<double> GetData(DataSubtype subtype)
         {
+            DatasetCache.Reset(Dataset, RecordNumber);
             return DatasetCache.GetData(subtype);
         }
 

@@ -660,7 +660,7 @@ namespace OpenTDv63.Results.Dataset {
                     CompareLists<string>("register", registerIdsA, registerIdsB, false, true);
                     // Registers have no standard subtype, so a generic one is built with no units.
                     // That makes this the key used in Exceedances for register data.
-                    var registerST = new DataSubtype(UnitsData.UnitsType.UNITS_NOT_SET, false, "Register", "", DataTypes.REGISTER, FluidConstituents.NOT_SET);
+                    var registerST = new DataSubtype(UnitsData.UnitsType.DIMENSIONLESS, false, "Register", "", DataTypes.REGISTER, FluidConstituents.NOT_SET);
                     if (commonRegisterNames.Count() == 0)
                     {
                         writeline("Not comparing register data since no common registers.");

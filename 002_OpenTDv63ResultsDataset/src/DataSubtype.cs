@@ -323,7 +323,7 @@ namespace OpenTDv63.Results.Dataset
         /// </summary>
         private static Dictionary<StandardDataSubtypes, DataSubtype> StdDataSubtypes = new Dictionary<StandardDataSubtypes, DataSubtype>() {
 			{ StandardDataSubtypes.DIMENSIONLESS,
-				new DataSubtype(UnitsData.UnitsType.UNITS_NOT_SET, false, string.Empty, null, DataTypes.NOT_SET, FluidConstituents.NOT_SET)
+				new DataSubtype(UnitsData.UnitsType.DIMENSIONLESS, false, string.Empty, null, DataTypes.NOT_SET, FluidConstituents.NOT_SET)
 					{ StandardDataSubtype = StandardDataSubtypes.DIMENSIONLESS } },
 			{ StandardDataSubtypes.TIMEN,
 				new DataSubtype(UnitsData.UnitsType.TIME, false, "Solution Time", "TIMEN", DataTypes.OTHER, FluidConstituents.NOT_SET)

@@ -4,7 +4,8 @@ namespace OpenTDv63.Results.Dataset
 {
     /// <summary>
     /// Holds the data of one record of one dataset, in SI, each subtype read once. Reset points
-    /// it at another dataset and record and forgets what was read.
+    /// it at another dataset and record and forgets what was read; pointed where it already is,
+    /// it keeps it.
     /// </summary>
     internal static class DatasetCache
     {
@@ -17,6 +18,7 @@ namespace OpenTDv63.Results.Dataset
         {
             lock (cacheLock)
             {
+                if (DatasetCache.dataset == dataset && DatasetCache.recordNumber == recordNumber) { return; }
                 DatasetCache.dataset = dataset;
                 DatasetCache.recordNumber = recordNumber;
                 cache.Clear();

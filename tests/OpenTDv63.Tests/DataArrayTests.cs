@@ -54,6 +54,8 @@ namespace OpenTDv63.Tests
             var run = new SaveFile(Write("thermal MAIN\nnodes MAIN 1 2\nrecord 1 0\nT 10 20\nC 1 3\nrecord 2 60\nT 30 40\nC 3 1\n"));
             var byCapacitance = new WeightedAverageDataArray(StandardDataSubtypes.T, StandardDataSubtypes.C, new ItemIdentifierCollection("MAIN.1", "MAIN.2"), run);
             Assert.Equal(new[] { 290.65, 305.65 }, Round(byCapacitance.GetValues(Units.SI)));
+            var byShare = new WeightedAverageDataArray(run.GetData("MAIN.T1", "MAIN.T2")) { WeightingArray = new DataArray(new double[] { 1, 3 }) };
+            Assert.Equal("MAIN T from run.sav Weighted Average", byShare.Name);
             Assert.Equal(b.GetValues(), new SelectMaxDataArray(both).GetValues());
             Assert.Equal(a.GetValues(), new SelectMinDataArray(both).GetValues());
 

@@ -13,6 +13,8 @@ namespace OpenTDv63.Tests
         {
             var net = Network.Write();
             var browser = Browser.Create(net.Dataset, DatasetTopology.Load(net.Dataset, 1, net.PcsPath), 1);
+            // A browser on record 2, made later, leaves the first one's answers for record 1.
+            var later = Browser.Create(net.Dataset, DatasetTopology.Load(net.Dataset, 1, net.PcsPath), 2);
             Units.SaveWorkingUnits();
             try
             {
@@ -30,6 +32,7 @@ namespace OpenTDv63.Tests
 
                 Assert.Throws<OpenTDException>(() => browser.GetHeatBetweenSubmodels("MAIN", "NONE"));
                 Assert.Throws<OpenTDException>(() => browser.GetHeatBetweenSubmodels("LOOP", "LOOP"));
+                Assert.Equal(0.0, later.GetHeatBetweenSubmodels("MAIN", "WALL").LinearHeatrate.GetValueSI(), 9);
             }
             finally
             {

@@ -214,6 +214,27 @@ namespace OpenTDv63.Tests
         }
 
         [Fact]
+        public void ParsedUnitsSetThenUsedForANode()
+        {
+            var td = Connect();
+            Units.SaveWorkingUnits();
+            try
+            {
+                td.SetUnits(new UnitsData("in-lbm-min-F"));
+                Assert.Equal(UnitsData.ModelLength.INCH, td.GetDwgUnits().modelLength);
+                var node = td.CreateNode();
+                node.InitialTemp = 32;
+                node.Update();
+                Assert.Equal(32, (double)td.GetNode(node.Handle).InitialTemp, 9);
+                Assert.Equal(273.15, td.GetNode(node.Handle).InitialTemp.GetValueSI(), 9);
+            }
+            finally
+            {
+                Units.RestoreWorkingUnits();
+            }
+        }
+
+        [Fact]
         public void UcsSentAndReadByAnotherSession()
         {
             var host = new Host();

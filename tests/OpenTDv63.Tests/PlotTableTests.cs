@@ -36,6 +36,9 @@ namespace OpenTDv63.Tests
             var indexed = new SimplePlot { TitleEnabled = false };
             indexed.AddSeries(new double[] { 5, 7 });
             Assert.EndsWith("\n0,5\n1,7\n", indexed.GetAsTable().Replace("\r\n", "\n"));
+            var byRecord = new SimplePlot { TitleEnabled = false };
+            byRecord.AddSeries(new DataArray(StandardDataSubtypes.RECORDNUM, new double[] { 1, 2 }, Units.SI), run.GetData("MAIN.T1")[0]);
+            Assert.StartsWith("Record Number,", byRecord.GetAsTable());
             indexed.AddSeries(new double[] { 1e29 });
             Assert.Throws<OpenTDException>(() => indexed.GetAsTable());
             Assert.Throws<OpenTDException>(() => new Series2d(new DataArray(new double[] { 1 }), new DataArray(new double[] { 1, 2 })));

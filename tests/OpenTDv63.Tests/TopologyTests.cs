@@ -26,7 +26,7 @@ namespace OpenTDv63.Tests
             var ids = new ItemIdentifierCollection(topology.GetSubmodelNodes("WALL").Select(n => n.ItemIdentifier));
             var data = net.Dataset.GetData(new ItemIdentifierCollection("WALL.5"), StandardDataSubtypes.T)
                 .Filter(new DataItemIdentifierCollection(ids, StandardDataSubtypes.T));
-            Assert.Equal(new[] { 273.15 }, data[0].GetValues());
+            Assert.Equal(new[] { 273.15, 323.15 }, data[0].GetValues());
 
             // Versions before 5 are refused, naming the cause.
             File.WriteAllBytes(net.PcsPath, new byte[] { 4, 0, 0, 0 });
@@ -38,7 +38,8 @@ namespace OpenTDv63.Tests
     /// <summary>
     /// A stand-in save file (layout at the top of stubs/Readers/ResultsText.cs; temperatures in C)
     /// and beside it a PCS file in the binary layout PCSLoader.Load reads, its record at the
-    /// offset the save file's npcsrec gives. Thermal MAIN.1, MAIN.2 and WALL.5 (100, 50 and 0 C),
+    /// offset the save file's npcsrec gives. Thermal MAIN.1, MAIN.2 and WALL.5 (100, 50 and 0 C;
+    /// WALL.5 at 50 C in record 2),
     /// linear conductors MAIN.10 (1 to 2, G 3) and MAIN.11 (2 to 5, G 4), radiative WALL.20
     /// (1 to 5, RADK 2); fluid lumps LOOP.1 and LOOP.2, path LOOP.7 between them, iface LOOP.9,
     /// tie LOOP.30 from WALL.5 to LOOP.1 (QTIE 1000 W, DUPN 0.5).
@@ -56,7 +57,8 @@ namespace OpenTDv63.Tests
             File.WriteAllText(savePath, "ntdunits 121111110\nntdunits2 111\nsigma 5.670374e-8\nabszro -273.15\npatmos 0\n" +
                 "thermal MAIN\nthermal WALL\nfluid LOOP\nnodes MAIN 1 2\nnodes WALL 5\nconductors MAIN 10 11\nconductors WALL 20\n" +
                 "lumps LOOP 1 2\nties LOOP 30\narray FLONUM 1 1\narray PNTJNC 3\narray PNTPLN 3\n" +
-                "record 1 0\nnpcsrec 8\nT 100 50 0\nG 3 4 2\nQTIE 1000\nDUPN 0.5\n");
+                "record 1 0\nnpcsrec 8\nT 100 50 0\nG 3 4 2\nQTIE 1000\nDUPN 0.5\n" +
+                "record 2 60\nnpcsrec 8\nT 100 50 50\nG 3 4 2\nQTIE 1000\nDUPN 0.5\n");
 
             var pcsPath = Path.Combine(folder, "net.pcs");
             using (var w = new BinaryWriter(File.Create(pcsPath)))

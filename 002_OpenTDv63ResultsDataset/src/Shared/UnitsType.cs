@@ -4,12 +4,13 @@ namespace OpenTDv63.Shared.UnitsData
 {
     /// <summary>
     /// The names DataSubtype's catalogue gives the unit types, each standing for the type of
-    /// UnitsData.UnitsType with the same quantity. A quantity UnitsData.UnitsType has no type
-    /// for is UNITS_NOT_SET, whose values are never converted.
+    /// UnitsData.UnitsType with the same quantity. NOT_SET names dimensionless quantities and is
+    /// DIMENSIONLESS; a quantity UnitsData.UnitsType has no type for is UNITS_NOT_SET. Values of
+    /// either are never converted.
     /// </summary>
     public static class UnitsType
     {
-        public const Type NOT_SET = Type.UNITS_NOT_SET;
+        public const Type NOT_SET = Type.DIMENSIONLESS;
         public const Type TIME = Type.TIME;
         public const Type LENGTH = Type.MODEL_LENGTH;
         public const Type AREA = Type.AREA;
