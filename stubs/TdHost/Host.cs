@@ -11,7 +11,7 @@
 //   single objects;
 // - DbIterator* walks the stored entities, tdCom* symbol commands act on the symbols, domains and
 //   the selection hold connections, the progress bar and user break keep what the host would show;
-// - every call is recorded in Calls; other operations (graphics, views, printing, runs) succeed.
+// - other operations (graphics, views, printing, runs) succeed.
 // It runs no solver.
 using System;
 using System.Collections;
@@ -46,7 +46,6 @@ namespace TdHost
         int nextHandle = 0x100;
         bool breakEnabled, escPressed;
 
-        public List<string> Calls { get; } = new List<string>();
         public string ProgressTitle { get; private set; }
         public int Progress { get; private set; }
         public bool ProgressVisible { get; private set; }
@@ -91,7 +90,6 @@ namespace TdHost
         {
             string n = m.Name;
             var ps = m.GetParameters();
-            Calls.Add(n + "(" + string.Join(", ", args.Select(a => a is string ? "\"" + a + "\"" : Convert.ToString(a))) + ")");
             int o = Array.FindIndex(ps, p => p.IsOut);
             Type t = o >= 0 ? ps[o].ParameterType.GetElementType() : m.ReturnType;
             var ins = ps.Where(p => !p.IsOut).ToList();

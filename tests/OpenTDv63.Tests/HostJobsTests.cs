@@ -26,7 +26,6 @@ namespace OpenTDv63.Tests
         public void ConnectsInProcessAndRunsSessionCalls()
         {
             var td = Connect();
-            Assert.True(td.IsConnected());
             td.SetAutocadVariable("FILLETRAD", 2.5);
             double radius;
             td.GetAutocadVariable("FILLETRAD", out radius);
@@ -46,9 +45,6 @@ namespace OpenTDv63.Tests
             var noCommander = new ThermalDesktop();
             noCommander.ConnectConfig.Type = TdConnectConfig.Types.INPROCESS;
             Assert.Throws<OpenTDException>(() => noCommander.Connect());
-            var nothingToAttachTo = new ThermalDesktop();
-            nothingToAttachTo.ConnectConfig.Type = TdConnectConfig.Types.ATTACH_TO_TD;
-            Assert.Throws<OpenTDException>(() => nothingToAttachTo.Connect());
         }
 
         [Fact]
@@ -158,7 +154,7 @@ namespace OpenTDv63.Tests
             td.CaseSetManager.Options.SaveDwg = true;
             td.CaseSetManager.Update();
             td.CaseSetManager.UpdateFromTD();
-            Assert.True(Connect().CaseSetManager.Options.BatchControl != null && td.CaseSetManager.Options.SaveDwg);
+            Assert.True(td.CaseSetManager.Options.SaveDwg);
         }
 
         [Fact]

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Windows.Forms;
 using OpenTDv63.UserInterface;
 using OpenTDv63.UserInterface.Forms;
 using Xunit;
@@ -11,13 +13,14 @@ namespace OpenTDv63.Tests
         {
             StandardOutput.WriteLine("Hello {0}", "output");
             StandardOutput.ShowDialog();
-            StandardOutput.HideDialog();
-
-            using (var dialog = new OutputDialog())
+            try
             {
-                dialog.WriteLine("first");
-                dialog.Write("second");
-                Assert.Equal("first" + System.Environment.NewLine + "second", dialog.OutputText);
+                var window = Application.OpenForms.OfType<OutputDialog>().Single();
+                Assert.Equal("Hello output" + System.Environment.NewLine, window.OutputText);
+            }
+            finally
+            {
+                StandardOutput.HideDialog();
             }
         }
     }

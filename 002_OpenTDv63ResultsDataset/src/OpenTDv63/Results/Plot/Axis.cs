@@ -54,10 +54,5 @@ namespace OpenTDv63.Results.Plot
         {
             return OpenTDv63.Units.GetDimension(Dimension).GetTitle(Units);
         }
-
-        public override string ToString()
-        {
-            return Name;
-        }
     }
 }
