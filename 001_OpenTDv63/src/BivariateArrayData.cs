@@ -28,6 +28,12 @@ namespace OpenTDv63
         /// </summary>
         private void Decompose()
         {
+            if (xValues == null) xValues = new List<double>();
+            if (yValues == null) yValues = new List<double>();
+            if (zValues == null) zValues = new List<double>();
+            xValues.Clear();
+            yValues.Clear();
+            zValues.Clear();
             string[] splits = Value.Split('\n');
             string[] left = splits[0].Split(',');
             foreach (string val in left)
@@ -35,7 +41,7 @@ namespace OpenTDv63
                 xValues.Add(Convert.ToDouble(val));
             }
 
-            // Parsed values are appended to the lists; nothing clears them first.
+            // Parsed values are appended to the lists, which are cleared first.
             for (int i = 1; i < splits.Length; ++i)
             {
                 string[] row = splits[i].Split(',');
