@@ -46,6 +46,7 @@ namespace OpenTDv63
         public bool OutputComments { get; set; }
         [DataMember]
         public string Format { get; set; }
+        [DataMember]
         public bool OutputMeasureLocation { get; set; }
     }
 }
