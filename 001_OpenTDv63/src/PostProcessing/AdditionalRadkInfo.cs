@@ -2,6 +2,7 @@ using System.Runtime.Serialization;
 
 namespace OpenTDv63.PostProcessing
 {
+    [DataContract(IsReference = false)]
     public class AdditionalRadkInfo : AdditionalDatasetInfo, ITdDerived
     {
         public enum DisplayTypes
