@@ -103,8 +103,8 @@ namespace OpenTDv63.RadCAD.FEM
         public ExpressionData GenerateCondCapExp { get; set; }
 
         /// <summary>
-        /// Lists and expressions start empty, never null. All multipliers start at 0, so an element
-        /// made here and never updated scales capacitance and conductance to nothing.
+        /// Lists and expressions start empty, never null. All multipliers start at 1, so an element
+        /// made here and never updated leaves capacitance and conductance unscaled.
         /// </summary>
         public RcSolidElement()
         {
@@ -118,10 +118,10 @@ namespace OpenTDv63.RadCAD.FEM
             ThermoMaterial = string.Empty;
             Comment = string.Empty;
 
-            DensityMult = 0;
-            KuMult = 0;
-            KvMult = 0;
-            KwMult = 0;
+            DensityMult = 1;
+            KuMult = 1;
+            KvMult = 1;
+            KwMult = 1;
 
             DensityMultExp = new ExpressionData();
             KuMultExp = new ExpressionData();
