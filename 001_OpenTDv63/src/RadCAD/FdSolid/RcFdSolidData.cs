@@ -245,8 +245,9 @@ namespace OpenTDv63.RadCAD.FdSolid
             foreach (string groupName in new List<string>(AnalysisGroups.Keys))
             {
                 int faceSum = 0;
-                foreach (int face in AnalysisGroups[groupName].Faces)
-                    faceSum += face;
+                if (AnalysisGroups[groupName].Faces != null)
+                    foreach (int face in AnalysisGroups[groupName].Faces)
+                        faceSum += face;
 
                 if (AnalysisGroups[groupName].ActiveSides == Active.NOTINCONFIG || faceSum == 0)
                     AnalysisGroups.Remove(groupName);
