@@ -15,12 +15,12 @@ namespace OpenTDv63.RadCAD.FdSolid
         #region CONSTRUCTOR
         public SolidCylinder()
         {
-			// Defaults are in SI metres and degrees. Rmin equal to Rmax gives the default zero
-			// wall thickness.
+			// Defaults are in SI metres and degrees. Rmin of zero gives a full solid cylinder
+			// by default.
 			Units.SaveWorkingUnitsAndSetToSI();
 
 			Height = 1.0;
-            Rmin = 1.0;
+            Rmin = 0.0;
             Rmax = 1.0;
             StartAngle = 0.0;
             EndAngle = 360.0;
