@@ -426,6 +426,7 @@ namespace OpenTDv63
                 case UnitsData.UnitsType.COND: return ConvertConductance(from, val, to);
                 case UnitsData.UnitsType.COND_PER_AREA: return ConvertCondPerArea(from, val, to);
                 case UnitsData.UnitsType.COND_PER_LENGTH: return ConvertCondPerLength(from, val, to);
+                case UnitsData.UnitsType.CURRENT: return Convert(from.current, val, to.current);
                 case UnitsData.UnitsType.DENSITY: return ConvertDensity(from, val, to);
                 case UnitsData.UnitsType.DIMENSIONLESS: return val;
                 case UnitsData.UnitsType.ENERGY: return Convert(from.energy, val, to.energy);
@@ -455,6 +456,7 @@ namespace OpenTDv63
                 case UnitsData.UnitsType.ORBIT_LENGTH: return Convert(from.orbitLength, val, to.orbitLength);
                 case UnitsData.UnitsType.PRESSURE: return Convert(from.pressure, val, to.pressure);
                 case UnitsData.UnitsType.PRESSUREPERVOLUME: return ConvertPressurePerVolume(from, val, to);
+                case UnitsData.UnitsType.RESISTIVITY: return ConvertResistivity(from, val, to);
                 case UnitsData.UnitsType.ROTATION: return ConvertRotation(from, val, to);
                 case UnitsData.UnitsType.SPEC_HEAT: return ConvertSpecificHeat(from, val, to);
                 case UnitsData.UnitsType.SURFACE_TENSION: return ConvertForcePerLength(from, val, to);
@@ -469,6 +471,7 @@ namespace OpenTDv63
 
                 case UnitsData.UnitsType.VELOCITY: return ConvertVelocity(from, val, to);
                 case UnitsData.UnitsType.VISCOSITY: return ConvertViscosity(from, val, to);
+                case UnitsData.UnitsType.VOLTAGE: return Convert(from.voltage, val, to.voltage);
                 case UnitsData.UnitsType.VOLTS_PER_TEMP: return ConvertVoltsPerTemp(from, val, to);
                 case UnitsData.UnitsType.VOLUME: return ConvertVolume(from, val, to);
                 case UnitsData.UnitsType.VOLUME_FLOWRATE: return ConvertVolumeFlowRate(from, val, to);
@@ -1095,12 +1098,12 @@ namespace OpenTDv63
         }
 
         /// <summary>
-        /// Calls the pressure converter with the gauge offset active, so a PSIG unit affects the
-        /// factor obtained from converting 1.
+        /// Calls the pressure converter with IgnoreGauge true, so PSIG scales like PSI and no
+        /// offset enters the factor obtained from converting 1.
         /// </summary>
         public static double ConvertPressurePerVolume(UnitsData from, double val, UnitsData to)
         {
-            double toPressure = Convert(from.pressure, 1, to.pressure);
+            double toPressure = Convert(from.pressure, 1, to.pressure, true);
             double toLength = Convert(from.modelLength, 1, to.modelLength);
             return (val) * toPressure / Math.Pow(toLength, 3);
         }
@@ -1241,13 +1244,13 @@ namespace OpenTDv63
         }
 
         /// <summary>
-        /// Calls the pressure converter with the gauge offset active. Mass flow rate is divided by
+        /// Calls the pressure converter with IgnoreGauge true. Mass flow rate is divided by
         /// the factor from converting 1 pressure unit.
         /// </summary>
         public static double ConvertMassFlowratePerPressure(UnitsData from, double val, UnitsData to)
         {
             double toMassFlowRate = ConvertMassFlowRate(from, 1, to);
-            double toPressure = Convert(from.pressure, 1, to.pressure);
+            double toPressure = Convert(from.pressure, 1, to.pressure, true);
             return (val) * toMassFlowRate / (toPressure);
         }
 

@@ -31,6 +31,13 @@ namespace OpenTDv63.Tests
             Assert.Equal(UnitsData.Temp.F, units.temp);
             Assert.Equal(5.678263, Units.ConvertCondPerArea(units, 1, Units.SI), 5);
             Assert.Throws<OpenTDException>(() => new UnitsData("42"));
+
+            // Gauge pressure scales like absolute in compound kinds; electrical kinds convert.
+            var psi = new UnitsData(Units.SI) { pressure = UnitsData.Pressure.PSI };
+            var psig = new UnitsData(Units.SI) { pressure = UnitsData.Pressure.PSIG };
+            Assert.Equal(Units.Convert(UnitsData.UnitsType.MASS_FLOWRATE_PER_PRESSURE, psi, 1, Units.SI),
+                Units.Convert(UnitsData.UnitsType.MASS_FLOWRATE_PER_PRESSURE, psig, 1, Units.SI), 9);
+            Assert.Equal(0.001, Units.Convert(UnitsData.UnitsType.CURRENT, new UnitsData(Units.SI) { current = UnitsData.Current.MILLI_AMPS }, 1, Units.SI), 9);
         }
     }
 }
