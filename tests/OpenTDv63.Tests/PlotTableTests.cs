@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using OpenTDv63.Results.Dataset;
 using OpenTDv63.Results.Plot;
 using Xunit;
@@ -36,6 +38,18 @@ namespace OpenTDv63.Tests
             var indexed = new SimplePlot { TitleEnabled = false };
             indexed.AddSeries(new double[] { 5, 7 });
             Assert.EndsWith("\n0,5\n1,7\n", indexed.GetAsTable().Replace("\r\n", "\n"));
+            var half = new SimplePlot { TitleEnabled = false };
+            half.AddSeries(new double[] { 2.5 });
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.EndsWith("\n0,2.5\n", half.GetAsTable().Replace("\r\n", "\n"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
             var byRecord = new SimplePlot { TitleEnabled = false };
             byRecord.AddSeries(new DataArray(StandardDataSubtypes.RECORDNUM, new double[] { 1, 2 }, Units.SI), run.GetData("MAIN.T1")[0]);
             Assert.StartsWith("Record Number,", byRecord.GetAsTable());

@@ -7,6 +7,7 @@ using System.IO;
 using System.Collections;
 using OpenTDv63.Results.Dataset;
 using System.Linq;
+using System.Globalization;
 
 namespace OpenTDv63.Results.Plot
 {
@@ -949,9 +950,9 @@ namespace OpenTDv63.Results.Plot
 					// columns stay aligned.
 					if (row < s.Count)
 					{
-						// Doubles are written with the current culture, so with a comma decimal
-						// separator and the default "," delimiter the columns run together.
-						sb.Append(s[row]);
+						// Doubles are written with the invariant culture, so the decimal
+						// separator is always a period.
+						sb.Append(s[row].ToString(CultureInfo.InvariantCulture));
 					}
 					sb.Append(delimiter);
 				}
