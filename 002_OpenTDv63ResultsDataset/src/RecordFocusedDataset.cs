@@ -140,7 +140,7 @@ namespace OpenTDv63.Results.Dataset
                     break;
                 case ItemIdentifier.Types.NOT_SET:
                 default:
-                    _GetDataForMixedTypes(dataItems);
+                    returner = _GetDataForMixedTypes(dataItems);
                     break;
             }
 
