@@ -53,7 +53,7 @@ namespace OpenTDv63.Results.Dataset
             double min = double.MaxValue;
             foreach (DataArray array in InputCollection)
             {
-                double arrayMin = array.GetValues().Min();
+                double arrayMin = array.GetValues().Where(v => !double.IsNaN(v)).DefaultIfEmpty(double.NaN).Min();
                 // Strict comparison keeps the first array on a tie.
                 if (arrayMin < min)
                 {

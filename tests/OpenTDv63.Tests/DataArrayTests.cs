@@ -67,6 +67,8 @@ namespace OpenTDv63.Tests
             Assert.Equal(283.15, new AverageDataArray(gap) { IgnoreNaNInCalculations = true }.GetValues(Units.SI)[0], 9);
             Assert.Throws<OpenTDException>(() => new SelectMaxDataArray(gap).GetValues());
             Assert.Equal(new double[] { 400, 400 }, new SelectMaxDataArray(gap) { IgnoreNaNInCalculations = true }.GetValues().Skip(1));
+            var lowGap = new DataArrayCollection { a, new DataArray(StandardDataSubtypes.T, new[] { double.NaN, 200, 200 }, Units.SI) };
+            Assert.Equal(new double[] { 200, 200 }, new SelectMinDataArray(lowGap) { IgnoreNaNInCalculations = true }.GetValues().Skip(1));
             Assert.Throws<OpenTDException>(() => new MinDataArray(new DataArrayCollection { a, new DataArray(StandardDataSubtypes.T, new double[] { 1 }, Units.SI) }).GetValues());
             Assert.Throws<OpenTDException>(() => new WeightedAverageDataArray(both) { WeightingArray = new DataArray(new double[] { 1, -3 }) }.GetValues());
         }
