@@ -51,9 +51,8 @@ namespace OpenTDv63.Results.Dataset.Topology
 
         public override int GetHashCode()
         {
-            // Hashes the array reference rather than its contents, so two instances that compare
-            // equal can still hash differently.
-            return FTIINT.GetHashCode();
+            // Hashes the contents of FTIINT, so two instances that compare equal hash the same.
+            return FTIINT.Aggregate(17, (hash, value) => unchecked(hash * 31 + value.GetHashCode()));
         }
 
         #endregion
