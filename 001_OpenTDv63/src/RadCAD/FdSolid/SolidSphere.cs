@@ -19,9 +19,9 @@ namespace OpenTDv63.RadCAD.FdSolid
             Dimensional<Angle> aBmax = 180;
             Dimensional<Angle> aStartAngle = 0;
             Dimensional<Angle> aBmin = 0;
-            // Rmin and Rmax both default to 1 in SI length.
+            // Rmin defaults to 0 and Rmax to 1 in SI length, so the default sphere is solid.
             Dimensional<ModelLength> aRmax = 1;
-            Dimensional<ModelLength> aRmin = 1;
+            Dimensional<ModelLength> aRmin = 0;
             Rmin = aRmin;
             Rmax = aRmax;
             StartAngle = aStartAngle;
