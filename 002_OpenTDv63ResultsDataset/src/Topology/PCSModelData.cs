@@ -81,9 +81,8 @@ namespace OpenTDv63.Results.Dataset.Topology
 
         public override int GetHashCode()
         {
-            // Array hash codes are reference-based, so instances equal by content can hash
-            // differently; hashed collections may not match them.
-            return NSTRT.GetHashCode();
+            // Hashes the contents of NSTRT, so two instances that compare equal hash the same.
+            return NSTRT.Aggregate(17, (hash, value) => unchecked(hash * 31 + value.GetHashCode()));
         }
     }
 }

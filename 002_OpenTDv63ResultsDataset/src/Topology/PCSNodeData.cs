@@ -49,8 +49,8 @@ namespace OpenTDv63.Results.Dataset.Topology
 
         public override int GetHashCode()
         {
-            // Reference-based array hash, so instances equal by content may hash differently.
-            return NDINT.GetHashCode();
+            // Hashes the contents of NDINT, so two instances that compare equal hash the same.
+            return NDINT.Aggregate(17, (hash, value) => unchecked(hash * 31 + value.GetHashCode()));
         }
     }
 }

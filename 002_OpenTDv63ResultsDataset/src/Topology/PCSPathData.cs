@@ -33,8 +33,8 @@ namespace OpenTDv63.Results.Dataset.Topology
 
         public override int GetHashCode()
         {
-            // The hash uses array identity, not contents, so it can disagree with Equals.
-            return IK.GetHashCode();
+            // Hashes the contents of IK, so two instances that compare equal hash the same.
+            return IK.Aggregate(17, (hash, value) => unchecked(hash * 31 + value.GetHashCode()));
         }
     }
 }

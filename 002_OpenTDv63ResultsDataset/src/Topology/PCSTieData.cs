@@ -32,8 +32,8 @@ namespace OpenTDv63.Results.Dataset.Topology
 
         public override int GetHashCode()
         {
-            // The hash uses array identity, not contents, so it can disagree with Equals.
-            return TIEINT.GetHashCode();
+            // Hashes the contents of TIEINT, so two instances that compare equal hash the same.
+            return TIEINT.Aggregate(17, (hash, value) => unchecked(hash * 31 + value.GetHashCode()));
         }
     }
 }
