@@ -177,13 +177,13 @@ namespace OpenTDv63.Results.Dataset
         public override int GetHashCode()
         {
             int hash = 17;
-            int eclipse = 29;
+            int factor = 29;
 
-            hash = (hash * eclipse ^ this.Type.GetHashCode()) *
-                               (eclipse ^ this.Submodel.GetHashCode()) *
-                               (eclipse ^ this.Id.GetHashCode()) *
-                               (eclipse ^ this.RecordNum.GetHashCode()) *
-                               (eclipse ^ this.RegisterName.GetHashCode());
+            hash = (hash * factor ^ this.Type.GetHashCode()) *
+                               (factor ^ this.Submodel.GetHashCode()) *
+                               (factor ^ this.Id.GetHashCode()) *
+                               (factor ^ this.RecordNum.GetHashCode()) *
+                               (factor ^ this.RegisterName.GetHashCode());
 
             return hash;
         }
