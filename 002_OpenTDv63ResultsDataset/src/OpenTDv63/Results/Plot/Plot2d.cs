@@ -496,14 +496,13 @@ namespace OpenTDv63.Results.Plot
 			// Starting at MaxValue lets the first non-NaN value replace it.
 			double result = double.MaxValue;
 
-			int NaN_count = 0;
+			int nonNaNCount = 0;
 			foreach (double value in list)
 			{
 				if (!double.IsNaN(value))
 				{
-					// Despite its name, this counts the values that are not NaN. A count of zero
-					// means the list was empty or held only NaN.
-					++NaN_count;
+					// A count of zero means the list was empty or held only NaN.
+					++nonNaNCount;
 
 					if (value < result)
 					{
@@ -512,7 +511,7 @@ namespace OpenTDv63.Results.Plot
 				}
 			}
 
-			if (NaN_count == 0)
+			if (nonNaNCount == 0)
 			{
 				// Callers rely on NaN here rather than the MaxValue sentinel, so that a NaN-only
 				// array does not widen the range.
@@ -535,14 +534,13 @@ namespace OpenTDv63.Results.Plot
 			// Starting at MinValue lets the first non-NaN value replace it.
 			double result = double.MinValue;
 			
-			int NaN_count = 0;
+			int nonNaNCount = 0;
 			foreach (double value in list)
 			{
 				if (!double.IsNaN(value))
 				{
-					// Despite its name, this counts the values that are not NaN. A count of zero
-					// means the list was empty or held only NaN.
-					++NaN_count;
+					// A count of zero means the list was empty or held only NaN.
+					++nonNaNCount;
 
 					if (value > result)
 					{
@@ -551,7 +549,7 @@ namespace OpenTDv63.Results.Plot
 				}
 			}
 
-			if (NaN_count == 0)
+			if (nonNaNCount == 0)
 			{
 				// NaN is returned instead of MinValue, so callers can tell "no data" apart from a
 				// real value.
