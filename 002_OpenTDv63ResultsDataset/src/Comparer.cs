@@ -1062,17 +1062,17 @@ namespace OpenTDv63.Results.Dataset {
                 return 100;
             }
 
-            double mean;
+            double reference;
 
             // Falling back to y when x is zero avoids dividing by zero. If both are zero they
             // count as equal and 0 is returned.
             if (x != 0)
             {
-                mean = x;
+                reference = x;
             }
             else if (y != 0)
             {
-                mean = y;
+                reference = y;
             }
             else
             {
@@ -1082,7 +1082,7 @@ namespace OpenTDv63.Results.Dataset {
             // The relative base is x whenever x is nonzero, so the result is not symmetric in A
             // and B. Example: x = 100 and y = 110 gives 10%, but x = 110 and y = 100 gives about
             // 9.09%. When x is zero and y is not, the result is always 100%.
-            return (Math.Abs(x - y) / Math.Abs(mean)) * 100;
+            return (Math.Abs(x - y) / Math.Abs(reference)) * 100;
         }
 
         private void CompareCount(String name, int countA, int countB, bool msgOnSuccess = false)

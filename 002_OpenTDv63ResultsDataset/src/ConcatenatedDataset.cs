@@ -121,10 +121,10 @@ namespace OpenTDv63.Results.Dataset
                 // The first set is never shifted.
                 if (ShiftTimes && ans.Count > 0)
                 {
-                    double front = ans[ans.Count - 1];
+                    double lastTime = ans[ans.Count - 1];
                     for (int i = 0; i < times.Count; i++)
                     {
-                        times[i] += front;
+                        times[i] += lastTime;
                     }
                 }
 

@@ -70,14 +70,14 @@ namespace OpenTDv63.Results.Dataset {
 		public override List<string> GetRegisterNames() {
 			CheckInputDatasets();
 
-			var subtypes = new HashSet<string>();
+			var registerNames = new HashSet<string>();
 			foreach (var i in InputDatasets) {
 				foreach (var s in i.GetRegisterNames()) {
-					subtypes.Add(s);
+					registerNames.Add(s);
 				}
 			}
 
-			return new List<string>(subtypes);
+			return new List<string>(registerNames);
 		}
 
 		public override List<long> GetNodeIds(string submodel) {

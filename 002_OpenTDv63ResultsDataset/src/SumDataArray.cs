@@ -32,15 +32,15 @@ namespace OpenTDv63.Results.Dataset
             List<List<double>> valuesSI = InputCollection.GetValues(Units.SI);
             // The output length is the longest input. With no inputs this stays at int.MinValue,
             // the loop does not run, and the result is empty.
-            int arrayLengths = int.MinValue;
+            int maxLength = int.MinValue;
             foreach (var item in valuesSI)
             {
-                if (item.Count > arrayLengths)
+                if (item.Count > maxLength)
                 {
-                    arrayLengths = item.Count;
+                    maxLength = item.Count;
                 }
             }
-            for (int i = 0; i < arrayLengths; i++)
+            for (int i = 0; i < maxLength; i++)
             {
                 ValuesSI.Add(0d);
                 foreach (var item in valuesSI)
