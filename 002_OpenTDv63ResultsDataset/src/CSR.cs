@@ -24,8 +24,7 @@ namespace OpenTDv63.Results.Dataset
         {
             Pathname = pathToCSR;
 
-            var name = FileUtility.GetEndOfPath(Pathname);
-            Source = name;
+            Source = FileUtility.GetEndOfPath(Pathname);
 
             // The watcher sets DirectoryChanged when the folder is modified, and that triggers a
             // reload in TryReopen.
@@ -422,8 +421,7 @@ namespace OpenTDv63.Results.Dataset
                 TryReopen();
                 // Integer user arrays arrive as doubles and are cast to long, which truncates any
                 // fractional part.
-                var temp = reader.GetAllAtRecord(name, recordNum).Select((d) => { return (long)d; });
-                return temp.ToArray();
+                return reader.GetAllAtRecord(name, recordNum).Select((d) => { return (long)d; }).ToArray();
             }
 
             private string[] GetCharUserArray(long recordNum, string name)
@@ -444,8 +442,7 @@ namespace OpenTDv63.Results.Dataset
                 // These private methods become the callbacks the UDFA manager uses, so every
                 // user-array read goes through TryReopen.
                 var userArrayHandler = new FunctionalUDFAReader(GetUserArrayNames, GetRealUserArray, GetIntegerUserArray, GetCharUserArray, GetLogicalUserArray);
-                var retval = new UDFAManager(this, userArrayHandler);
-                return retval;
+                return new UDFAManager(this, userArrayHandler);
             }
 
             #endregion UserDataFunctionArrayHelpers

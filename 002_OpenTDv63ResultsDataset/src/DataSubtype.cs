@@ -1226,7 +1226,7 @@ namespace OpenTDv63.Results.Dataset
             int factor = 29;
             // The multiplications wrap on overflow in the default unchecked context instead of
             // throwing.
-            int retVal = hash * factor ^ (int)Dimension.GetHashCode();
+            int retVal = hash * factor ^ Dimension.GetHashCode();
             // A bool hashes to 1 for true and 0 for false. The multiplier is therefore 28 when the
             // flag is set and 29 when it is clear.
             retVal *= factor ^ IsDimensionalOnlyIfPositive.GetHashCode();

@@ -34,8 +34,7 @@ namespace OpenTDv63.Results.Dataset
             log.LogVerbose($"Constructing SaveFile for '{pathToSave}'...");
 
             this.Pathname = pathToSave;
-            var tempSource = FileUtility.GetEndOfPath(this.Pathname);
-            this.Source = tempSource;
+            this.Source = FileUtility.GetEndOfPath(this.Pathname);
 
             // The UDFA manager and units both read through the shared reader, so construction
             // takes the same lock as the getters.

@@ -41,7 +41,7 @@ namespace OpenTDv63.Results.Dataset.Topology
         /// <summary>
         /// Cast is needed for interfaces, while the other collections convert through covariance.
         /// </summary>
-        public IEnumerable<IInterfaceInfo> Interfaces => interfaces.Values.Cast<IInterfaceInfo>();
+        public IEnumerable<IInterfaceInfo> Interfaces => interfaces.Values;
         public void AddInterface(InterfaceInfo iFace) { interfaces.Add(iFace.SindaName.Key, iFace); }
 
         public IEnumerable<IFTieInfo> FTies => fties.Values;
