@@ -101,9 +101,9 @@ namespace OpenTDv63
 		public override int GetHashCode()
 		{
 			int hash = 17;
-			int foo = 29;
+			int prime = 29;
 			// Depends only on Handle, matching Equals. A null Handle would throw here.
-			return hash*foo^ Handle.GetHashCode();
+			return hash*prime^ Handle.GetHashCode();
 		}
 
 	}

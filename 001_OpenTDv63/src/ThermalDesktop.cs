@@ -4728,11 +4728,11 @@ namespace OpenTDv63
 
         public List<Submodel> GetSubmodels(bool searchXREFS = false)
         {
-            List<SubmodelData> insrv;
-            CheckStatus(TdProxy.GetSubmodels(out insrv, searchXREFS));
+            List<SubmodelData> inputValues;
+            CheckStatus(TdProxy.GetSubmodels(out inputValues, searchXREFS));
 
             var retval = new List<Submodel>();
-            foreach (var x in insrv)
+            foreach (var x in inputValues)
             {
                 retval.Add(MakeChild(x));
             }

@@ -79,11 +79,11 @@ namespace OpenTDv63
 		public override int GetHashCode()
 		{
 			int hash = 17;
-			int foo = 29;
+			int prime = 29;
 
 			// The components are folded in X, Y, Z order, so swapping components normally changes
 			// the hash. The seed part is 17*29 = 493.
-			return (((hash * foo) ^ X.GetHashCode())*foo ^ Y.GetHashCode())*foo ^ Z.GetHashCode();
+			return (((hash * prime) ^ X.GetHashCode())*prime ^ Y.GetHashCode())*prime ^ Z.GetHashCode();
 		}
 
 		public override string ToString()

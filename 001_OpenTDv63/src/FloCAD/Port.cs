@@ -27,11 +27,11 @@ namespace OpenTDv63.FloCAD
         {
             // Only the first attached connection is passed to CreatePort, so AttachedObjects must
             // hold at least one entry or indexing throws; any further entries are not used here.
-            var triple = td.CreatePort(AttachedObjects[0]);
+            var port = td.CreatePort(AttachedObjects[0]);
 
             // The handle and proxy must both be set before Update, because Update sends this
             // object through TdProxy to the entity with this handle.
-            Handle = triple.Handle;
+            Handle = port.Handle;
             setTdProxy(td.TdProxy);
             Update();
         }

@@ -31,10 +31,10 @@ namespace OpenTDv63.FloCAD
                 attachedPathHandles.Add(path_conn.Handle);
             }
 
-            var triple = td.CreateTie(AttachedThermalObjects, AttachedLumps, attachedPathHandles);
+            var tie = td.CreateTie(AttachedThermalObjects, AttachedLumps, attachedPathHandles);
             // The handle and proxy must be set before Update, because Update writes through
             // TdProxy to the entity with this handle.
-            Handle = triple.Handle;
+            Handle = tie.Handle;
             setTdProxy(td.TdProxy);
             Update();
         }
