@@ -818,28 +818,28 @@ namespace OpenTDv63
 
         public static double Convert(UnitsData.Force unitsFrom, double val, UnitsData.Force unitsTo)
         {
-            double toN = 1;
+            double toLbf = 1;
             switch (unitsFrom)
             {
                 case UnitsData.Force.N:
-                    toN = 0.22480892365533914;
+                    toLbf = 0.22480892365533914;
                     break;
                 case UnitsData.Force.LBF:
-                    toN = 1;
+                    toLbf = 1;
                     break;
             }
 
-            double fromN = 1;
+            double fromLbf = 1;
             switch (unitsTo)
             {
                 case UnitsData.Force.N:
-                    fromN = 4.448222;
+                    fromLbf = 4.448222;
                     break;
                 case UnitsData.Force.LBF:
-                    fromN = 1;
+                    fromLbf = 1;
                     break;
             }
-            return toN * val * fromN;
+            return toLbf * val * fromLbf;
         }
         /// <summary>
         /// Converts through amperes. For example, 2.5 MILLI_AMPS to MICRO_AMPS is 0.001 * 2.5 *
