@@ -19,13 +19,10 @@ namespace OpenTDv63
         public AggregateData()
         {
             this.Components = new List<AggregateComponentData>();
-            // The chained assignment sets all three k values to 0.5.
-            double kxp0,
-            kyp0,
-            kzp = kyp0 = kxp0 = 0.5;
-            this.kxp = kxp0;
-            this.kyp = kyp0;
-            this.kzp = kzp;
+            // All three k values start at 0.5.
+            this.kxp = 0.5;
+            this.kyp = 0.5;
+            this.kzp = 0.5;
             this.WeightType = AggregateData.WeightTypes.VOLUME_WEIGHT;
             this.Theta = (Dimensional<Angle>)0d;
             this.kxpExp = new ExpressionData();

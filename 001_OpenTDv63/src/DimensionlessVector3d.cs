@@ -146,16 +146,12 @@ namespace OpenTDv63 {
 
         // returns the cross product of this and vv
         public DimensionlessVector3d CrossProduct(DimensionlessVector3d vv) {
-            DimensionlessVector3d ret_v = new DimensionlessVector3d();
-            ret_v = this % vv;
-            return ret_v;
+            return this % vv;
         }
 
         // returns magnitude of the vector
         public double Mag() {
-            double ret_s;
-            ret_s = Math.Sqrt(X * X + Y * Y + Z * Z);
-            return ret_s;
+            return Math.Sqrt(X * X + Y * Y + Z * Z);
         }
 
         public double Length() {
@@ -166,9 +162,7 @@ namespace OpenTDv63 {
         /// Skips the square root, so it is cheaper when only comparing lengths.
         /// </summary>
         public double LengthSqrd() {
-            double ret_s;
-            ret_s = X * X + Y * Y + Z * Z;
-            return ret_s;
+            return X * X + Y * Y + Z * Z;
         }
 
         // Normalizes

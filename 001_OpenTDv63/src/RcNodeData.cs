@@ -149,9 +149,8 @@ namespace OpenTDv63
 			// converting it.
 			get
 			{
-				// The cast leaves the comparison unchanged, since UseMaterial is already an int;
-				// values other than 0 and 1 throw rather than default.
-				switch ((int)this.UseMaterial)
+				// Values other than 0 and 1 throw rather than default.
+				switch (this.UseMaterial)
 				{
 					case 0: // StdMaterial
 						// With a standard material the value is a capacitance, converted from SI
@@ -180,7 +179,7 @@ namespace OpenTDv63
 			// unchanged.
 			set
 			{
-				switch ((int)this.UseMaterial)
+				switch (this.UseMaterial)
 				{
 					case 0: // StdMaterial
 						this.MassVol_SI = Units.ConvertEnergyPerTemperature(Units.WorkingUnits, value, Units.SI);

@@ -29,8 +29,7 @@ namespace OpenTDv63
             {
                 // ToUpper on a null value throws, so a null name cannot be assigned, including
                 // through the string conversion.
-                string upper = value.ToUpper();
-                _name = upper;
+                _name = value.ToUpper();
             }
         }
 

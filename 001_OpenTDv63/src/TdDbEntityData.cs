@@ -61,9 +61,7 @@ namespace OpenTDv63
             string handle =  !string.IsNullOrWhiteSpace(Handle) ? "::" + Handle : string.Empty;
             string comment = !string.IsNullOrWhiteSpace(Comment) ? " \"" + Comment + "\"" : string.Empty;
             
-            string s = string.Format("{0}{1}.{2}{3}{4}", className, submodel, id, handle, comment);
-
-            return s;
+            return string.Format("{0}{1}.{2}{3}{4}", className, submodel, id, handle, comment);
         }
 
         protected string ToString(string Submodel, int Id, string Comment)

@@ -586,14 +586,14 @@ namespace OpenTDv63
             int caseval;
 
             // Values at or above 10^18 use two decimal digits per field instead of one.
-            if((long)TdUnits >= Math.Pow(10, 18))
+            if(TdUnits >= Math.Pow(10, 18))
             {
             divider =100;
             }
 
             // The lowest digit group is discarded before decoding starts.
-            vartemp = (long)TdUnits % divider;
-            long workvar = (long)TdUnits /divider;
+            vartemp = TdUnits % divider;
+            long workvar = TdUnits /divider;
 
             // The remainder after dropping the lowest group must be positive, so 0, a negative or
             // a one-group code is rejected.
@@ -666,8 +666,8 @@ namespace OpenTDv63
             
             // TdUnits2 is decoded by the same scheme with the same divider, but its lowest group
             // is kept here, as the angle.
-            vartemp = (long)TdUnits2 % divider;
-            workvar = (long)TdUnits2 / divider;
+            vartemp = TdUnits2 % divider;
+            workvar = TdUnits2 / divider;
             
             // A TdUnits2 that is only an angle group, such as 2, is rejected, because the
             // remainder must be positive.

@@ -15,19 +15,13 @@ namespace OpenTDv63.RadCAD.FdSolid
             Units.SaveWorkingUnitsAndSetToSI();
             // Defaults describe a full sphere: azimuth sweeps 0 to 360 degrees and the second
             // angle runs 0 to 180.
-            Dimensional<Angle> aEndAngle = 360;
-            Dimensional<Angle> aBmax = 180;
-            Dimensional<Angle> aStartAngle = 0;
-            Dimensional<Angle> aBmin = 0;
+            EndAngle = 360;
+            Bmax = 180;
+            StartAngle = 0;
+            Bmin = 0;
             // Rmin defaults to 0 and Rmax to 1 in SI length, so the default sphere is solid.
-            Dimensional<ModelLength> aRmax = 1;
-            Dimensional<ModelLength> aRmin = 0;
-            Rmin = aRmin;
-            Rmax = aRmax;
-            StartAngle = aStartAngle;
-            EndAngle = aEndAngle;
-            Bmin = aBmin;
-            Bmax = aBmax;
+            Rmax = 1;
+            Rmin = 0;
             Units.RestoreWorkingUnits();
             // Expressions are created after units are restored; they carry no dimensional value.
             RminExp = new ExpressionData();
