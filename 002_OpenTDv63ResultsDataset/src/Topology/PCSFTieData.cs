@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using OpenTDv63.Results.Utility;
 using System.Windows.Forms.DataVisualization.Charting;
 
 
@@ -52,7 +53,7 @@ namespace OpenTDv63.Results.Dataset.Topology
         public override int GetHashCode()
         {
             // Hashes the contents of FTIINT, so two instances that compare equal hash the same.
-            return FTIINT.Aggregate(17, (hash, value) => unchecked(hash * 31 + value.GetHashCode()));
+            return FTIINT.SequenceHash();
         }
 
         #endregion

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using OpenTDv63.Results.Utility;
 
 namespace OpenTDv63.Results.Dataset.Topology
 {
@@ -34,7 +35,7 @@ namespace OpenTDv63.Results.Dataset.Topology
         public override int GetHashCode()
         {
             // Hashes the contents of IFCINT, so two instances that compare equal hash the same.
-            return IFCINT.Aggregate(17, (hash, value) => unchecked(hash * 31 + value.GetHashCode()));
+            return IFCINT.SequenceHash();
         }
 
     }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using OpenTDv63.Results.Utility;
 
 namespace OpenTDv63.Results.Dataset.Topology
 {
@@ -82,7 +83,7 @@ namespace OpenTDv63.Results.Dataset.Topology
         public override int GetHashCode()
         {
             // Hashes the contents of NSTRT, so two instances that compare equal hash the same.
-            return NSTRT.Aggregate(17, (hash, value) => unchecked(hash * 31 + value.GetHashCode()));
+            return NSTRT.SequenceHash();
         }
     }
 }

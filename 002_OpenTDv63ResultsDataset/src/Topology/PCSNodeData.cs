@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using OpenTDv63.Results.Utility;
 
 namespace OpenTDv63.Results.Dataset.Topology
 {
@@ -50,7 +51,7 @@ namespace OpenTDv63.Results.Dataset.Topology
         public override int GetHashCode()
         {
             // Hashes the contents of NDINT, so two instances that compare equal hash the same.
-            return NDINT.Aggregate(17, (hash, value) => unchecked(hash * 31 + value.GetHashCode()));
+            return NDINT.SequenceHash();
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace OpenTDv63.Results.Utility
 {
@@ -51,6 +52,14 @@ namespace OpenTDv63.Results.Utility
                 }
             }
             return common;
+        }
+
+        /// <summary>
+        /// Hashes the items in order, so sequences with equal contents hash the same.
+        /// </summary>
+        internal static int SequenceHash<T>(this IEnumerable<T> items)
+        {
+            return items.Aggregate(17, (hash, value) => unchecked(hash * 31 + value.GetHashCode()));
         }
     }
 }
