@@ -266,8 +266,7 @@ namespace OpenTDv63.Results.Dataset
 
         private List<double> GetData(DataSubtype subtype)
         {
-            DatasetCache.Reset(Dataset, RecordNumber);
-            return DatasetCache.GetData(subtype);
+            return DatasetCache.GetData(Dataset, RecordNumber, subtype);
         }
 
         private NodeData GetNodeData(INodeInfo node)

@@ -26,12 +26,15 @@ namespace OpenTDv63.Results.Dataset
         }
 
         /// <summary>
-        /// The values of the subtype at the record, in SI; empty when the record has none.
+        /// The values of the subtype at the record, in SI; empty when the record has none. The
+        /// cache is pointed at the dataset and record under the same lock as the read, so a
+        /// browser on another thread cannot repoint it in between.
         /// </summary>
-        internal static List<double> GetData(DataSubtype subtype)
+        internal static List<double> GetData(Dataset dataset, long recordNumber, DataSubtype subtype)
         {
             lock (cacheLock)
             {
+                Reset(dataset, recordNumber);
                 List<double> values;
                 if (!cache.TryGetValue(subtype, out values))
                 {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using OpenTDv63.Utility;
 using System.IO;
@@ -482,9 +483,9 @@ namespace OpenTDv63.Results.Dataset
                     double parsed;
                     for (int i = 0; i < separated.Count; i++)
                     {
-                        // Parsing uses the current culture, so the decimal separator follows the
-                        // machine's locale.
-                        if (!double.TryParse(separated[i], out parsed))
+                        // Parsing uses the invariant culture, so a point is the decimal separator
+                        // whatever the machine's locale.
+                        if (!double.TryParse(separated[i], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out parsed))
                         {
                             // A blank cell becomes NaN, while any other text that cannot be parsed
                             // stops the whole read.

@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.IO;
+using System.Threading;
 using OpenTDv63.Results.Dataset;
 using Xunit;
 
@@ -36,6 +38,19 @@ namespace OpenTDv63.Tests
             finally
             {
                 Units.RestoreWorkingUnits();
+            }
+
+            // Points are decimal points under a comma-decimal locale too.
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                File.WriteAllText(path, "MAIN.T1\nK\n2.5\n");
+                Assert.Equal(new[] { 2.5 }, sheet.GetData("MAIN.T1")[0].GetValues(Units.SI));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
 
             File.WriteAllText(path, "MAIN.T1\nK\nwarm\n");
